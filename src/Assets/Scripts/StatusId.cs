@@ -1,0 +1,14 @@
+public class StatusId {
+
+	public enum ID
+	{
+		ZERO,
+		HP,
+		POWER,
+		INTELLIGENCE,
+		VITALITY,
+		MENTAL,
+		SPEED,
+		NUM
+	}
+}
