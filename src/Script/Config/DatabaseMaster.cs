@@ -6,10 +6,10 @@ public class DatabaseMaster {
 		int mMaxFlg = 0;
 		int mFlg = 0;
 		foreach (MonsterId.ID id in System.Enum.GetValues(typeof(MonsterId.ID))) {
-			if (id == MonsterId.ID.NONE || id == MonsterId.ID.GRAVE || id == MonsterId.ID.NUM) {
+			if (id == MonsterId.ID.ZERO || id == MonsterId.ID.GRAVE || id == MonsterId.ID.NUM) {
 				continue;
 			}
-			if(targetGroupId != GroupId.ID.NONE) {
+			if(targetGroupId != GroupId.ID.ZERO) {
 				if(targetGroupId != GroupId.GetGroupId(id)) {
 					continue;
 				}
@@ -41,10 +41,10 @@ public class DatabaseMaster {
 
 		MonsterParamData mpd = new MonsterParamData();
 		foreach (MonsterId.ID id in System.Enum.GetValues(typeof(MonsterId.ID))) {
-			if (id == MonsterId.ID.NONE || id == MonsterId.ID.GRAVE || id == MonsterId.ID.NUM) {
+			if (id == MonsterId.ID.ZERO || id == MonsterId.ID.GRAVE || id == MonsterId.ID.NUM) {
 				continue;
 			}
-			if(targetGroupId != GroupId.ID.NONE) {
+			if(targetGroupId != GroupId.ID.ZERO) {
 				if(targetGroupId != GroupId.GetGroupId(id)) {
 					continue;
 				}

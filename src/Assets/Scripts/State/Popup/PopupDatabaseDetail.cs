@@ -37,7 +37,7 @@ public class PopupDatabaseDetail : PopupBase
     {
         base.SubOpenPopup();
 
-        if (Global.Instance.GetShareData().mOpenDatabaseDetailMonsterId == MonsterId.ID.UNKNOWN)
+        if (Global.Instance.GetShareData().mOpenDatabaseDetailMonsterId == MonsterId.ID.ZERO)
         {
             Global.Instance.GetShareData().mOpenDatabaseDetailMonsterId = Global.Instance.GetMonsterParam().mMonsterId;
         }
@@ -157,7 +157,7 @@ public class PopupDatabaseDetail : PopupBase
         int n = 0;
         for (int i = 0; i < from_monster_ids.Length; ++i)
         {
-            if (from_monster_ids[i] != MonsterId.ID.UNKNOWN) {
+            if (from_monster_ids[i] != MonsterId.ID.ZERO) {
                 n++;
             }
         }
@@ -266,7 +266,7 @@ public class PopupDatabaseDetail : PopupBase
             EvolutionConditionData condition = new EvolutionConditionData();
             ConditionMaster.SetCondition(ref condition, id);
             TEXT_CONDITION.text = "Evolution condition" + "\r\n" +
-            ((to_monster_id != MonsterId.ID.UNKNOWN) ? CreateFromConditionStr(to_monster_id, bEng, page_state) + "\r\n" : string.Empty) +
+            ((to_monster_id != MonsterId.ID.ZERO) ? CreateFromConditionStr(to_monster_id, bEng, page_state) + "\r\n" : string.Empty) +
             CreateConditionStr(condition.mCondition1, bEng, page_state) + "\r\n" +
             CreateConditionStr(condition.mCondition2, bEng, page_state) + "\r\n" +
             CreateConditionStr(condition.mCondition3, bEng, page_state) + "\r\n";
@@ -317,7 +317,7 @@ public class PopupDatabaseDetail : PopupBase
             EvolutionConditionData condition = new EvolutionConditionData();
             ConditionMaster.SetCondition(ref condition, id);
             TEXT_CONDITION.text = "進化条件" + "\r\n" +
-            ((to_monster_id != MonsterId.ID.UNKNOWN) ? CreateFromConditionStr(to_monster_id ,bEng, page_state) + "\r\n" : string.Empty) +
+            ((to_monster_id != MonsterId.ID.ZERO) ? CreateFromConditionStr(to_monster_id ,bEng, page_state) + "\r\n" : string.Empty) +
             CreateConditionStr(condition.mCondition1, bEng, page_state) + "\r\n" +
             CreateConditionStr(condition.mCondition2, bEng, page_state) + "\r\n"+
             CreateConditionStr(condition.mCondition3, bEng, page_state) + "\r\n";
@@ -344,7 +344,7 @@ public class PopupDatabaseDetail : PopupBase
 
     private string CreateConditionStr(ConditionId.ID id, bool eng, DB_STATE dbst)
     {
-        if (id == ConditionId.ID.UNKNOWN)
+        if (id == ConditionId.ID.ZERO)
         {
             return string.Empty;
         }

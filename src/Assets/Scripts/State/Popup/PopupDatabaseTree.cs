@@ -23,7 +23,7 @@ public class PopupDatabaseTree : PopupBase
     {
         base.SubOpenPopup();
 
-        if (Global.Instance.GetShareData().mOpenDatabaseTreeGroupId == GroupId.ID.UNKNOWN)
+        if (Global.Instance.GetShareData().mOpenDatabaseTreeGroupId == GroupId.ID.ZERO)
         {
             Global.Instance.GetShareData().mOpenDatabaseTreeGroupId = GroupId.ID.BUG;
         }

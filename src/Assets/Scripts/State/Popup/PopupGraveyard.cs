@@ -52,7 +52,7 @@ public class PopupGraveyard : PopupBase
     //####################################
     public void GoBack()
     {
-        if (Global.Instance.GetShareData().mNewEntryGraveMonsterId != MonsterId.ID.UNKNOWN)
+        if (Global.Instance.GetShareData().mNewEntryGraveMonsterId != MonsterId.ID.ZERO)
         {
             ClosePopupWindow();
 
