@@ -30,6 +30,8 @@ namespace UnityEngine.UI
 		private string mText = string.Empty;
 
 		public int characterLimit;
+		// the Text that shows what is typed
+		public Text textComponent;
 
 		public string text
 		{
@@ -38,6 +40,9 @@ namespace UnityEngine.UI
 				mText = value ?? string.Empty;
 				if (characterLimit > 0 && mText.Length > characterLimit) {
 					mText = mText.Substring(0, characterLimit);
+				}
+				if (textComponent) {
+					textComponent.text = mText;
 				}
 			}
 		}

@@ -20,7 +20,7 @@ public class Monster : ObjBase
     private const float FLY_HEIGHT = 1.0f;
 
     private MonsterId.ID mMonsterId;
-    private MonsterParamData mParam;
+    private MonsterParamData mParam = new MonsterParamData();
     private STATE mState;
     private bool mLeftFlg;
     private bool mDontMoveFlg;
@@ -38,7 +38,6 @@ public class Monster : ObjBase
     {
         base.SubAwake();
         mMonsterId = MonsterId.ID.ZERO;
-        mParam = new MonsterParamData();
         mState = STATE.ZERO;
         mLeftFlg = true;
         mDontMoveFlg = false;
