@@ -32,6 +32,23 @@ public class Game : IDisposable
 
 	public static SaveData Save { get { return Global.Instance.GetSaveData(); } }
 
+	// a monster is born now (the time since the last stop is nil)
+	public static void Breed(MonsterId.ID id)
+	{
+		Global.Instance.ChangeMonster(id, true);
+		Save.mResumeTime = (int)TimeUtil.GetUnixTime(DateTime.Now);
+	}
+
+	public static T Find<T>(string name) where T : UnityEngine.Component
+	{
+		foreach (UnityEngine.GameObject obj in UnityEngine.PlayerLoop.Objects()) {
+			if (obj.name == name && obj.GetComponent<T>() != null) {
+				return obj.GetComponent<T>();
+			}
+		}
+		return null;
+	}
+
 	// runs the commands and returns what the host answered to them
 	public string Run(params string[] commands)
 	{
@@ -45,6 +62,15 @@ public class Game : IDisposable
 	public string Show()
 	{
 		return Host.Show();
+	}
+
+	// each text is on screen (the whole screen is the failure message)
+	public void Sees(params string[] texts)
+	{
+		string show = Show();
+		foreach (string text in texts) {
+			Assert.True(show.Contains(text), "not on screen: " + text + "\n" + show);
+		}
 	}
 
 	public void Dispose()

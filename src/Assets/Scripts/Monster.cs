@@ -88,10 +88,10 @@ public class Monster : ObjBase
         mTargetX = transform.localPosition.x;
     }
 
-    // 何もしていないか
+    // 攻撃中や倒れた後でないか（跳ねている間は良し）
     public bool IsFree()
     {
-        return mState == STATE.ZERO && mMonsterId != MonsterId.ID.ZERO;
+        return (mState == STATE.ZERO || mState == STATE.JUMP) && mMonsterId != MonsterId.ID.ZERO;
     }
 
     // その場で跳ねる
