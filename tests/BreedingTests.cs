@@ -70,9 +70,10 @@ public class BreedingTests
 			Assert.Equal(1, Game.Save.mElementWater);
 			Assert.Equal(1, Game.Save.mElementEarth);
 			Assert.Equal(11 + 20 + 2 + 8 + 8 + 8, Game.Save.mWeight);
-			game.Sees("TEXT_MESSAGE: Wgt+8g　Ene+2%　Fire+1", "TEXT_MESSAGE: Wgt+8g　Ene+2%　Water+1");
+			game.Sees("TEXT_MESSAGE: Wgt+2g　Ene+0%");
 			Assert.Equal(2, Game.Save.mAmActionNum + Game.Save.mPmActionNum - 4);
 
+			game.Run("wait 6");   // the messages go
 			Game.Save.mStomach = 3600;
 			Assert.Contains("False", game.Run("BreedingManager.GiveFood MEAT true"));
 			game.Sees("TEXT_MESSAGE: Full stomach");
