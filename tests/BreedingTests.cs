@@ -132,4 +132,142 @@ public class BreedingTests
 			Assert.Equal(life - 1 - (19 * 1 + 2 * 2), Game.Save.mLife);
 		}
 	}
+
+	[Fact]
+	public void TheMonsterGrowsEachSecondAndEvolvesByItsConditions()
+	{
+		using (Game game = Start(MonsterId.ID.BUG, s => { s.mStomach = 2; s.mEnergy = 100; s.mWeight = 60; })) {
+			int life = Game.Save.mLife;
+			game.Run("wait 3");
+			Assert.Equal(life - 3, Game.Save.mLife);
+			Assert.Equal(0, Game.Save.mStomach);
+			Assert.InRange(Game.Save.mHungryTime, 1, 2);
+			Assert.InRange(Game.Save.mEnergy, 97, 100);
+
+			Game.Save.mLife = 1;   // weight ≥ 50: a fat bug
+			game.Run("wait 1.5");
+			Assert.Equal(MonsterId.ID.FATBUG, Game.Save.GetMonsterId());
+			Assert.InRange(Game.Save.mLife, 35999, 36000);
+			game.Sees("TEXT_MESSAGE: Evolved into Fatbug", "BTN_NEW_DATABASE [button]", "MONSTER [monster]: FATBUG", "TEXT_LEVEL: Lv1 Fatbug");
+			Assert.Equal(60, Game.Save.mWeight);
+
+			Game.Save.mLife = 1;   // nothing holds for the four fat bug forms: the spider has no condition
+			game.Run("wait 1.5");
+			Assert.Equal(MonsterId.ID.SPIDER, Game.Save.GetMonsterId());
+		}
+	}
+
+	[Fact]
+	public void AnUltraDiesAndGoesToTheGraveyardOrNot()
+	{
+		using (Game game = Start(MonsterId.ID.BALLOON, s => s.mName = "Fuwa")) {
+			Game.Save.mLife = 1;
+			game.Run("wait 4");
+			Assert.Equal(0, Game.Save.mLife);
+			Assert.True(Game.Find<PopupGraveEntry>("POPUP_GRAVE_ENTRY").gameObject.activeSelf);
+			game.Run("PopupGraveEntry.DoYes");
+			game.Sees("TEXT_NAME: Fuwa", "TEXT_PAGE: 1 / 10");
+			Assert.StartsWith(MonsterCodeConverter.Data2Code(MonsterId.ID.BALLOON, 10, 10, 10, 10, 10, 10, true), Global.Instance.GetGraveData().GetData(0));
+			game.Run("PopupGraveyard.GoBack", "wait 3");   // a new grave: back closes it
+			Assert.Equal(MonsterId.ID.ZERO, Game.Save.GetMonsterId());
+			game.Sees("TEXT_LABEL: Egg list");
+		}
+		using (Game game = Start(MonsterId.ID.BALLOON)) {
+			Game.Save.mLife = 1;
+			game.Run("wait 4", "PopupGraveEntry.DoNo", "wait 1");
+			Assert.Equal(string.Empty, Global.Instance.GetGraveData().GetData(0));
+			game.Sees("TEXT_LABEL: Egg list");
+		}
+	}
+
+	[Fact]
+	public void TheGraveyardPagesRoundAndShowNames()
+	{
+		using (Game game = Start(MonsterId.ID.BUG)) {
+			for (int i = 0; i < 12; i++) {
+				Global.Instance.GetGraveData().AddGraveData(MonsterCodeConverter.Data2Code(MonsterId.ID.SLIME, 10, 10, 10, 10, 10, 10, true) + (i == 11 ? "Last" : string.Empty));
+			}
+			game.Run("PopupWindow.OpenPopupMenu", "PopupMenu.GoGraveyard");
+			game.Sees("TEXT_PAGE: 1 / 10", "TEXT_NAME: Last", "TEXT_NAME: Slime");
+			game.Run("PopupGraveyard.GoNextPage");
+			game.Sees("TEXT_PAGE: 2 / 10", "TEXT_NAME: Slime");
+			Assert.Equal(string.Empty, Game.Find<GravePanel>("GRAVE_PANEL_3").TEXT_NAME.text);
+			game.Run("PopupGraveyard.GoPrevPage", "PopupGraveyard.GoPrevPage");
+			game.Sees("TEXT_PAGE: 10 / 10");
+			game.Run("PopupGraveyard.GoBack");   // no new grave: back to the menu
+			Assert.True(Game.Find<PopupMenu>("POPUP_MENU").gameObject.activeSelf);
+		}
+	}
+
+	[Fact]
+	public void PoopComesWhenTheTankIsFullAndIsFlushed()
+	{
+		using (Game game = Start(MonsterId.ID.BUG, s => { s.mShit = 2398; s.mWeight = 50; })) {
+			game.Run("wait 2");
+			Assert.True(Global.Instance.GetMonsterParam().mShitTankSize <= 2400);
+			game.Sees("SHIT [poop]: there", "BTN_FLOW_SHIT [button]");
+			Assert.Equal(20, Game.Save.mWeight);
+			game.Run("wait 2");
+			Assert.InRange(Game.Save.mPooTime, 1, 3);
+			game.Run("BreedingManager.DoFlowShit", "wait 1");
+			Assert.DoesNotContain("BTN_FLOW_SHIT", game.Show());
+			Assert.DoesNotContain("poop]: there", game.Show());
+		}
+	}
+
+	[Fact]
+	public void TheDecorationsDoWhatTheySay()
+	{
+		using (Game game = Start(MonsterId.ID.BUG, s => s.mStomach = 100)) {
+			Assert.Contains("False", game.Run("BreedingManager.ChangeField PLAIN"));   // already the plain
+			game.Run("BreedingManager.ChangeDecoration FRIDGE", "wait 1");   // feeds itself when hungry
+			Assert.InRange(Game.Save.mStomach, 900, 1000);
+			Assert.Equal(DecorationId.ID.FRIDGE, Game.Save.GetCurrentDecorationId());
+
+			int energy = Game.Save.mEnergy;
+			game.Run("BreedingManager.ChangeDecoration TV", "wait 1");   // charges twice as fast
+			Assert.InRange(Game.Save.mEnergy - energy, 2, 4);
+
+			int life = Game.Save.mLife;
+			game.Run("BreedingManager.ChangeDecoration EXCALIBUR", "wait 1");   // lives twice as fast
+			Assert.Equal(life - 2, Game.Save.mLife);
+
+			life = Game.Save.mLife;
+			game.Run("BreedingManager.ChangeDecoration HOURGLASS", "wait 2");   // time stands still
+			Assert.Equal(life, Game.Save.mLife);
+			Assert.Contains("False", game.Run("BreedingManager.GiveFood MEAT true"));
+			Assert.Contains("False", game.Run("BreedingManager.DoTraining POWER"));
+
+			game.Run("BreedingManager.ChangeDecoration TOILET");   // cleans up
+			Assert.True(Game.Find<RoomManager>("ROOM_MANAGER").AppearanceShit(true));
+			game.Run("wait 1");
+			Assert.False(Game.Find<RoomManager>("ROOM_MANAGER").IsExistShit());
+
+			int wait = Game.Save.mEnemyWaitTime;
+			game.Run("BreedingManager.ChangeDecoration STATUE", "wait 1");   // enemies come twice as soon
+			Assert.Equal(wait - 2, Game.Save.mEnemyWaitTime);
+		}
+	}
+
+	[Fact]
+	public void AnEnemyComesAfterItsWaitLeavesInTimeAndIsFought()
+	{
+		using (Game game = Start(MonsterId.ID.BUG, s => s.mEnemyWaitTime = 3)) {
+			game.Run("wait 2");
+			Assert.True(Global.Instance.GetEnemyData().GetLife() > 1);
+			Assert.True(System.Text.RegularExpressions.Regex.IsMatch(game.Show(), "TEXT_MESSAGE: Lv\\d+ \\w+ appeared !"), game.Show());
+			Assert.Matches("BTN_BATTLE/Text: Lv\\d+ \\w+", game.Show());
+			Assert.Equal(3600, Game.Save.mEnemyWaitTime);
+
+			Global.Instance.GetEnemyData().AddLife(2 - Global.Instance.GetEnemyData().GetLife());
+			game.Run("wait 3");
+			Assert.DoesNotContain("BTN_BATTLE", game.Show());
+			Assert.Equal(MonsterId.ID.ZERO, Global.Instance.GetEnemyData().GetParam().mMonsterId);
+			Assert.Contains("BreedingManager.DoBattle: done", game.Run("BreedingManager.DoBattle"));
+			Assert.Equal("Breeding", game.Host.Scene);   // no enemy, no battle
+
+			Global.Instance.GetEnemyData().InitDataByLevel(MonsterId.ID.SLIME, 3);
+			Assert.Contains("scene: Battle", game.Run("BreedingManager.DoBattle"));
+		}
+	}
 }
