@@ -270,4 +270,131 @@ public class BreedingTests
 			Assert.Contains("scene: Battle", game.Run("BreedingManager.DoBattle"));
 		}
 	}
+
+	[Fact]
+	public void SummonByCodeReadsFullWidthAndShakesOnAWrongOneAndShares()
+	{
+		using (Game game = Start(MonsterId.ID.BUG)) {
+			string code = MonsterCodeConverter.Data2Code(MonsterId.ID.DEATH, 100, 200, 300, 400, 500, 600, true);
+			game.Run("PopupWindow.OpenPopupMenu", "PopupMenu.GoSummon");
+			game.Sees("TEXT_MESSAGE: Input 9 digits of monster code. | Monsters will appear.", "TEXT_PLACEHOLDER: e.g. ");
+			game.Run("PopupSummon.INPUT_CODE 123456789", "PopupSummon.DoSummon");
+			Assert.True(Game.Find<PopupSummon>("POPUP_SUMMON").gameObject.activeSelf);   // shaken, still open
+			Assert.Equal(MonsterId.ID.ZERO, Global.Instance.GetEnemyData().GetParam().mMonsterId);
+
+			string fullWidth = string.Empty;
+			foreach (char c in code) {
+				fullWidth += (c > ' ' && c < '\u007f') ? (char)(c - '!' + '！') : c;
+			}
+			game.Run("PopupSummon.INPUT_CODE " + fullWidth, "PopupSummon.DoSummon");
+			Assert.False(Game.Find<PopupSummon>("POPUP_SUMMON").gameObject.activeSelf);
+			Assert.Equal(MonsterId.ID.DEATH, Global.Instance.GetEnemyData().GetParam().mMonsterId);
+			Assert.Equal(600, Global.Instance.GetEnemyData().GetStatusValue(StatusId.ID.MENTAL));
+			game.Sees("BTN_BATTLE/Text: Lv" + Global.Instance.GetEnemyData().CalcLevel() + " Death", "TEXT_MESSAGE: Lv");
+
+			game.Run("PopupWindow.OpenPopupMenu", "PopupMenu.GoSummon");
+			Assert.Equal(1, Global.Instance.GetEnemyData().GetLife());   // the summoned one leaves for the next
+			System.IO.TextWriter console = Console.Out;
+			System.IO.StringWriter shared = new System.IO.StringWriter();
+			Console.SetOut(shared);
+			game.Run("PopupSummon.DoShare");
+			Console.SetOut(console);
+			Assert.Matches("share: Go!Bug! Monster code【.{9}】 #VoxelMonster", shared.ToString());
+		}
+	}
+
+	[Fact]
+	public void TheDatabaseShowsEachGroupsTreeAndDetail()
+	{
+		using (Game game = Start(MonsterId.ID.BUG, s => s.SetDatabaseKillFlg(MonsterId.ID.SLIME, true))) {
+			game.Run("PopupWindow.OpenPopupMenu", "PopupMenu.GoDatabase");
+			game.Sees("BTN_BACK [button]", "BTN_CLOSE [button]");
+			Assert.DoesNotContain("Egg list", game.Show());
+			game.Run("PopupSelectEgg.PutEgg SLIMEEGG");   // with a monster, an egg opens its group
+			Assert.Equal(MonsterId.ID.BUG, Game.Save.GetMonsterId());
+			Assert.True(Game.Find<PopupDatabaseTree>("POPUP_DATABASE_TREE").gameObject.activeSelf);
+			Assert.Equal("Sprites/MonsterPic/slime_pic", Game.Find<OpenPDDButton>("BTN_CHILD1").IMAGE_BODY.sprite.name);
+			Assert.Equal("Sprites/MonsterPic/unknown_pic", Game.Find<OpenPDDButton>("BTN_CHILD2").IMAGE_BODY.sprite.name);
+
+			game.Run("BTN_CHILD1.OpenPopupDatabaseDetail");   // killed, not bred: the name with a question mark
+			game.Sees("TEXT_NAME: Slime？", "TEXT_CONDITION: Evolution condition | 　Babyslime");
+			game.Run("BTN_TO_1.OpenPopupDatabaseDetail");
+			game.Sees("TEXT_NAME: ？？？", "Elemental: ？？？");
+			game.Run("PopupDatabaseDetail.GoBack", "PopupDatabaseTree.GoBack", "PopupSelectEgg.PutEgg BUGEGG", "BTN_BABY.OpenPopupDatabaseDetail");
+			game.Sees("TEXT_NAME: Bug", "Lifespan: 1h", "　Bugegg", "Generation: Baby");
+			game.Run("PopupDatabaseDetail.DoClose");
+
+			game.Run("BreedingManager.OpenNewDatabasePage");   // the new-database entry: this bug
+			game.Sees("TEXT_NAME: Bug");
+			Assert.DoesNotContain("BTN_NEW_DATABASE", game.Show());
+		}
+	}
+
+	[Fact]
+	public void TheMonsterIsReleased()
+	{
+		using (Game game = Start(MonsterId.ID.BUG)) {
+			game.Run("PopupWindow.OpenPopupMenu", "PopupMenu.DoRelease");
+			game.Sees("TEXT_RELEASE_BUTTON_CAPTION: Release Bug");
+			game.Run("PopupReleaseConfirm.DoRelease", "wait 4");
+			Assert.Equal(MonsterId.ID.ZERO, Game.Save.GetMonsterId());
+			Assert.DoesNotContain("[monster]", game.Show());
+			game.Sees("TEXT_LABEL: Egg list");
+		}
+	}
+
+	[Fact]
+	public void TheMonsterIsRenamed()
+	{
+		using (Game game = Start(MonsterId.ID.BUG)) {
+			game.Run("MonsterInfo.INPUT_NAME Pochi the Great", "MonsterInfo.OnNameChanged");
+			Assert.Equal("Pochi the Great", Game.Save.mName);
+			game.Sees("INPUT_NAME [input]: Pochi the Great");
+			Assert.Contains("INPUT_NAME [input]: abcdefghijklmnopqrst", game.Run("MonsterInfo.INPUT_NAME abcdefghijklmnopqrstuvwxyz"));
+		}
+	}
+
+	[Fact]
+	public void OptionsSetTheVolumesAndFullScreen()
+	{
+		using (Game game = Start(MonsterId.ID.BUG)) {
+			game.Run("PopupWindow.OpenPopupMenu", "PopupMenu.GoOption");
+			game.Sees("TEXT_VOLUME: 5", "BTN_FULLSCREEN_BTN/Text: Full screen : ON");
+			game.Run("VOL_PANEL_SE.VolumeUp", "VOL_PANEL_BGM.VolumeDown", "VOL_PANEL_BGM.VolumeDown");
+			game.Sees("TEXT_VOLUME: 6", "TEXT_VOLUME: 3");
+			UnityEngine.AudioSource bgm = UnityEngine.GameObject.Find("AudioManager").GetComponents<UnityEngine.AudioSource>()[0];
+			game.Run("PopupOption.SwichFullScreen");
+			game.Sees("BTN_FULLSCREEN_BTN/Text: Full screen : OFF");
+			Assert.False(UnityEngine.Screen.fullScreen);
+			game.Run("PopupOption.DoClose");
+			Assert.Equal(6, Game.Save.mSeVolume);
+			Assert.Equal(3, Game.Save.mBgmVolume);
+			Assert.False(Game.Save.mFullScreenFlg);
+			Assert.Equal(0.3f, bgm.volume, 3);   // the breeding music plays at the new volume
+			Assert.True(bgm.isPlaying);
+			game.Run("PopupWindow.OpenPopupMenu", "PopupMenu.GoOption", "PopupOption.SwichFullScreen");
+			Assert.True(UnityEngine.Screen.fullScreen);
+		}
+	}
+
+	[Fact]
+	public void TheHelpPagesTurn()
+	{
+		using (Game game = Start(MonsterId.ID.BUG)) {
+			game.Run("PopupWindow.OpenPopupHelp");
+			game.Sees("ENG_PAGE_1 [image]", "TEXT_PAGE: 1 / 4", "BTN_PREV [button] (not interactable)");
+			game.Run("PopupHelp.GoNextPage", "PopupHelp.GoNextPage", "PopupHelp.GoNextPage", "PopupHelp.GoNextPage");
+			game.Sees("ENG_PAGE_4 [image]", "TEXT_PAGE: 4 / 4", "BTN_NEXT [button] (not interactable)");
+			game.Run("PopupHelp.GoPrevPage");
+			game.Sees("TEXT_PAGE: 3 / 4");
+			game.Run("PopupHelp.DoClose");
+			Assert.DoesNotContain("TEXT_PAGE", game.Show());
+		}
+		using (Game game = new Game(null, false)) {
+			Game.Breed(MonsterId.ID.BUG);
+			game.Host.LoadScene("Breeding");
+			game.Run("wait 0.1", "PopupWindow.OpenPopupHelp");
+			game.Sees("JPN_PAGE_1 [image]", "TEXT_LEVEL: Lv1 ムシ");
+		}
+	}
 }
