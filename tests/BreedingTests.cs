@@ -397,4 +397,77 @@ public class BreedingTests
 			game.Sees("JPN_PAGE_1 [image]", "TEXT_LEVEL: Lv1 ムシ");
 		}
 	}
+
+	[Fact]
+	public void TheMovieAdWarpsTimeThroughTheTitle()
+	{
+		using (Game game = Start(MonsterId.ID.FATBUG, s => s.mEnergy = 2000)) {
+			game.Run("BreedingManager.DoTraining POWER");   // energy falls under 20%
+			game.Sees("BTN_MOVIE_AD/Text: Time skip");
+			game.Run("TopMenu.TapMovieAdButton");
+			game.Sees("TEXT_MESSAGE: Watch a movie ad. | Put a clock forward 1hours.", "BTN_MINUS [button] (not interactable)");
+			game.Run("PopupMovieAd.PlusTime", "PopupMovieAd.PlusTime", "PopupMovieAd.MinusTime");
+			game.Sees("Put a clock forward 2hours.");
+			int life = Game.Save.mLife;
+			Assert.Contains("scene: Title", game.Run("PopupMovieAd.ViewAd"));
+			Assert.Equal(2, Game.Save.mTimeSkipBonus);
+			game.Run("scene Breeding", "wait 0.1");
+			Assert.InRange(Game.Save.mLife, life - 7200 - 2, life - 7200);
+			Assert.Equal(0, Game.Save.mTimeSkipBonus);
+
+			game.Run("PopupWindow.OpenPopupMenu");   // a minute after the last ad, the menu has no ad button
+			Assert.DoesNotContain("BTN_MOVIE_AD", game.Show());
+			Game.Save.mLastMovieAdTime -= 1000;
+			game.Run("PopupWindow.OpenPopupMenu", "PopupMenu.GoMovieAd");
+			game.Sees("Put a clock forward 1hours.");
+		}
+	}
+
+	[Fact]
+	public void TheInfoDetailPanelShowsTheCareRecord()
+	{
+		using (Game game = Start(MonsterId.ID.BUG, s => { s.mHungryTime = 3900; s.mBattleWinNum = 3; s.mElementFire = 2; })) {
+			game.Run("InfoDetailPanel.UpdateInfo");
+			game.Sees("TEXT_LEFT: Remaining life 1h | Fire elm \t2", "TEXT_RIGHT: Happy \t0min | Hunger\t1h5min", "Win   \t3");
+			game.Run("BTN_DATABASE.OpenPopupDatabaseDetail");
+			game.Sees("TEXT_NAME: Bug");
+		}
+	}
+
+	[Fact]
+	public void TheBackKeyClosesAPopupOrGoesToTheTitle()
+	{
+		using (Game game = Start(MonsterId.ID.BUG)) {
+			game.Run("PopupWindow.OpenPopupMenu", "back");
+			Assert.False(Game.Find<PopupMenu>("POPUP_MENU").gameObject.activeSelf);
+			Assert.Equal("Breeding", game.Host.Scene);
+			Assert.Contains("scene: Title", game.Run("back"));
+			Assert.True(Game.Save.mResumeTime > 0);
+			game.Run("scene Breeding", "wait 0.5", "PopupWindow.OpenPopupMenu");
+			Assert.Contains("scene: Title", game.Run("PopupMenu.GoTitle"));
+
+			game.Run("scene Breeding", "wait 0.5", "pause");
+			Assert.True(System.IO.File.Exists(System.IO.Path.Combine(game.DataPath, "SaveData.xml")));
+			Assert.True(Global.Instance.IsAppPause());
+			game.Run("resume");
+			Assert.False(Global.Instance.IsAppPause());
+		}
+	}
+
+	[Fact]
+	public void TheCameraKeepsItsAspectAndBoardColourAndTurnsOnceFreed()
+	{
+		using (Game game = Start(MonsterId.ID.BUG, s => s.mBoardColorValue = 1255000000)) {
+			game.Sees("MainCamera [camera]: rect (x:0.00, y:0.08, width:1.00, height:0.85)", "Camera3D_End [camera]: rect (x:0.00, y:0.00, width:1.00, height:0.04)",
+				"BackCamera [camera]: rect (x:0.00, y:0.00, width:1.00, height:1.00), background RGBA(1.000, 0.000, 0.000, 1.000)");
+			game.Run("drag 100 100");
+			game.Sees("turned (15.00, 0.00, 0.00)");
+			game.Run("CameraStand.SetCameraFixFlg false", "drag 100 -100");
+			game.Sees("turned (21.00, 12.00, 0.00)");
+			game.Run("pinch 100");
+			game.Sees("position (0.00, 0.00, -18.00)");
+			game.Run("CameraStand.ResetCamera");
+			game.Sees("position (0.00, 0.00, -16.00), turned (15.00, 0.00, 0.00)");
+		}
+	}
 }
