@@ -108,15 +108,15 @@ public class Host
 				if (component is Text && ((Text)component).text.Length == 0 && obj.name == "Text") {
 					continue;
 				} else if (component is Text) {
-					sb.AppendLine(name + ": " + OneLine(((Text)component).text));
+					sb.AppendLine(name + ": " + OneLine(((Text)component).text) + Tint((Text)component));
 				} else if (component is InputField) {
 					sb.AppendLine(name + " [input]: " + OneLine(((InputField)component).text));
 				} else if (component is Button) {
-					sb.AppendLine(name + " [button]" + (((Button)component).interactable ? string.Empty : " (not interactable)"));
+					sb.AppendLine(name + " [button]" + (((Button)component).interactable ? string.Empty : " (not interactable)") + Tint(((Button)component).image));
 				} else if (component is Image) {
 					Image image = (Image)component;
 					if (image.sprite) {
-						sb.AppendLine(name + " [image]: " + image.sprite.name + (image.fillAmount < 1f ? string.Format(CultureInfo.InvariantCulture, " (fill {0:0.00})", image.fillAmount) : string.Empty));
+						sb.AppendLine(name + " [image]: " + image.sprite.name + (image.fillAmount < 1f ? string.Format(CultureInfo.InvariantCulture, " (fill {0:0.00})", image.fillAmount) : string.Empty) + Tint(image));
 					}
 				} else if (component is Camera) {
 					Camera camera = (Camera)component;
@@ -241,10 +241,21 @@ public class Host
 		return float.Parse(word, CultureInfo.InvariantCulture);
 	}
 
+	// the object's name, after its parent's where the name is not the only one
 	private static string PathOf(GameObject obj)
 	{
 		Transform parent = obj.transform.parent;
-		return (parent != null && obj.name == "Text") ? parent.gameObject.name + "/Text" : obj.name;
+		bool alone = PlayerLoop.Objects().Count(o => o.name == obj.name) == 1;
+		return (parent != null && (!alone || obj.name == "Text")) ? parent.gameObject.name + "/" + obj.name : obj.name;
+	}
+
+	// the colour, where it is not plain white
+	private static string Tint(Graphic graphic)
+	{
+		if (!graphic || graphic.color.ToString() == Color.white.ToString()) {
+			return string.Empty;
+		}
+		return ", color " + graphic.color;
 	}
 
 	private static string OneLine(string text)
