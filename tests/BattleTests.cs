@@ -73,4 +73,86 @@ public class BattleTests
 	{
 		return Game.Find<BattleLifeBar>("LIFEBAR_MONSTER").GetCurrentLife() + Game.Find<BattleLifeBar>("LIFEBAR_ENEMY").GetCurrentLife();
 	}
+
+	[Fact]
+	public void TheResultCountsAWinOrALossOrAnEscapeAndGoesBack()
+	{
+		using (Game game = Fight(MonsterId.ID.SLIMEKING, 150, MonsterId.ID.MUMMY, 3)) {
+			game.Run("wait 15");
+			Assert.Contains("scene: Breeding", game.Run("BattleManager.GoBack"));
+			Assert.Equal(1, Game.Save.mBattleWinNum);
+			Assert.True(Game.Save.CheckDatabaseKillFlg(MonsterId.ID.MUMMY));
+			Assert.Equal(0, Global.Instance.GetEnemyData().GetLife());
+			game.Run("wait 0.5");
+			game.Sees("BTN_NEW_DATABASE [button]", "TEXT_MESSAGE: You got data of Mummy");   // a first kill
+			Assert.DoesNotContain("BTN_BATTLE", game.Show());
+			game.Run("BreedingManager.OpenNewDatabasePage");
+			game.Sees("TEXT_NAME: Mummy？");
+		}
+		using (Game game = Fight(MonsterId.ID.BUG, 1, MonsterId.ID.SLIMEKING, 150)) {
+			game.Run("wait 3");
+			Assert.Contains("scene: Breeding", game.Run("back"));   // away before the end: an escape
+			Assert.Equal(0, Game.Save.mBattleLoseNum);
+			Assert.True(Global.Instance.GetEnemyData().GetLife() > 0);
+			game.Run("BreedingManager.DoBattle", "wait 15");
+			game.Sees("BTN_RESULT/Text: LOSE");
+			game.Run("BattleManager.GoBack");
+			Assert.Equal(1, Game.Save.mBattleLoseNum);
+			Assert.Equal(0, Game.Save.mBattleWinNum);
+		}
+	}
+
+	[Fact]
+	public void TheBattleCameraTurnsAndZooms()
+	{
+		using (Game game = Fight(MonsterId.ID.BUG, 1, MonsterId.ID.BUG, 1)) {
+			game.Run("wait 0.1");
+			game.Sees("BackCamera [camera]: rect (x:0.00, y:0.00, width:1.00, height:1.00), background RGBA(0.000, 0.502, 1.000, 1.000)", "turned (15.00, 0.00, 0.00)");
+			game.Run("drag 100 -100", "pinch -200");
+			game.Sees("position (0.00, 0.00, -12.00), turned (21.00, 12.00, 0.00)");
+			game.Run("drag 10000 0");
+			game.Sees("turned (21.00, 50.00, 0.00)");
+		}
+	}
+
+	[Fact]
+	public void ColoursAreEditedAndSavedOrNot()
+	{
+		using (Game game = new Game("ColorEdit")) {
+			game.Run("wait 0.1");
+			game.Sees("COLOR_PICKER [color picker]: RGBA(0.000, 0.502, 1.000, 1.000)", "BTN_BOARD [button] (not interactable)",
+				"TITLE_BUTTON/Text: Back to title", "TITLE_BUTTON [button], color RGBA(0.000, 0.502, 1.000, 1.000)");
+			game.Run("ColorEditManager.ColorChange 255 0 0");   // the board
+			game.Sees("IMG_BACKGROUND [image]: IMG_BACKGROUND, color RGBA(1.000, 0.000, 0.000, 1.000)");
+			game.Run("ColorEditManager.SetEditTargetToText", "ColorEditManager.ColorChange 0 0 255");
+			game.Sees("BTN_TEXT [button] (not interactable)", "COLOR_PICKER [color picker]: RGBA(1.000, 1.000, 1.000, 1.000)",
+				"DEFAULT_BUTTON/Text: Default color, color RGBA(0.000, 0.000, 1.000, 1.000)");
+			game.Run("ColorEditManager.SetEditTargetToBoard");
+			game.Sees("COLOR_PICKER [color picker]: RGBA(1.000, 0.000, 0.000, 1.000)");
+			Assert.Contains("scene: Title", game.Run("ColorEditManager.GoTitleScene"));
+			Assert.Equal(1255000000, Game.Save.mBoardColorValue);
+			Assert.Equal(1000000255, Game.Save.mFontColorValue);
+			game.Run("scene Breeding", "wait 0.1");
+			game.Sees("BackCamera [camera]: rect (x:0.00, y:0.00, width:1.00, height:1.00), background RGBA(1.000, 0.000, 0.000, 1.000)");
+			Game.Restart();
+			Assert.Equal(1255000000, Game.Save.mBoardColorValue);
+		}
+	}
+
+	[Fact]
+	public void TheDefaultColoursComeBackAndTheBackKeyDoesNotSave()
+	{
+		using (Game game = new Game("ColorEdit")) {
+			Global.Instance.ChangeBoardColor(1255000000, true);
+			game.Run("wait 0.1", "ColorEditManager.SetDefaultColor");
+			Assert.Equal(InitialValue.BOARD_COLOR, Game.Save.mBoardColorValue);
+			Assert.Equal(InitialValue.BOARD_FONT_COLOR, Game.Save.mFontColorValue);
+			game.Sees("IMG_BACKGROUND [image]: IMG_BACKGROUND, color RGBA(0.000, 0.502, 1.000, 1.000)", "BTN_BOARD [button] (not interactable)");
+			game.Run("ColorEditManager.ColorChange 0 255 0");
+			Assert.Contains("scene: Title", game.Run("back"));
+			Assert.Equal(InitialValue.BOARD_COLOR, Game.Save.mBoardColorValue);
+			Game.Restart();
+			Assert.Equal(InitialValue.BOARD_COLOR, Game.Save.mBoardColorValue);
+		}
+	}
 }

@@ -362,7 +362,8 @@ public class BreedingTests
 			game.Sees("TEXT_VOLUME: 5", "BTN_FULLSCREEN_BTN/Text: Full screen : ON");
 			game.Run("VOL_PANEL_SE.VolumeUp", "VOL_PANEL_BGM.VolumeDown", "VOL_PANEL_BGM.VolumeDown");
 			game.Sees("TEXT_VOLUME: 6", "TEXT_VOLUME: 3");
-			UnityEngine.AudioSource bgm = UnityEngine.GameObject.Find("AudioManager").GetComponents<UnityEngine.AudioSource>()[0];
+			UnityEngine.AudioSource bgm = System.Array.Find(UnityEngine.GameObject.Find("AudioManager").GetComponents<UnityEngine.AudioSource>(),
+				a => a.clip.name == SoundId.GetResourcePath(SoundId.ID.BGM_BREEDING));
 			game.Run("PopupOption.SwichFullScreen");
 			game.Sees("BTN_FULLSCREEN_BTN/Text: Full screen : OFF");
 			Assert.False(UnityEngine.Screen.fullScreen);
