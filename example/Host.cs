@@ -249,13 +249,15 @@ public class Host
 		return (parent != null && (!alone || obj.name == "Text")) ? parent.gameObject.name + "/" + obj.name : obj.name;
 	}
 
-	// the colour, where it is not plain white
+	// the width a meter is drawn at and the colour, where they are not the plain ones
 	private static string Tint(Graphic graphic)
 	{
-		if (!graphic || graphic.color.ToString() == Color.white.ToString()) {
+		if (!graphic) {
 			return string.Empty;
 		}
-		return ", color " + graphic.color;
+		float width = graphic.transform.localScale.x;
+		return (width != 1f ? string.Format(CultureInfo.InvariantCulture, ", width {0:0.00}", width) : string.Empty)
+			+ (graphic.color.ToString() != Color.white.ToString() ? ", color " + graphic.color : string.Empty);
 	}
 
 	private static string OneLine(string text)

@@ -122,7 +122,7 @@ public class BreedingTests
 	{
 		using (Game game = Start(MonsterId.ID.BUG)) {
 			game.Run("TapController.DoTap");
-			game.Sees("IMAGE_METER_BACK [image]", "TEXT_SKIP_VALUE: +1sec", "TEXT_TAP_LIFE: 00:59:59");
+			game.Sees("IMAGE_METER_FRONT [image]: IMAGE_METER_FRONT, width 0.05", "TEXT_SKIP_VALUE: +1sec", "TEXT_TAP_LIFE: 00:59:59");
 			for (int i = 0; i < 20; i++) {
 				game.Run("TapController.DoTap");
 			}

@@ -128,4 +128,38 @@ public class CoreTests
 			Assert.True(File.Exists(Path.Combine(game.DataPath, "SaveData.xml")));
 		}
 	}
+
+	[Fact]
+	public void ABirthStartsFreshFromAnEggButAnEvolutionKeepsTheCare()
+	{
+		using (Game game = new Game()) {
+			Game.Breed(MonsterId.ID.BUG);
+			Game.Save.mStatusPow = 300;
+			Game.Save.mWeight = 70;
+			Global.Instance.ChangeMonster(MonsterId.ID.FATBUG, true);   // evolution
+			Assert.Equal(300, Game.Save.mStatusPow);
+			Assert.Equal(70, Game.Save.mWeight);
+			Assert.Equal(36000, Game.Save.mLife);
+			Global.Instance.ChangeMonster(MonsterId.ID.BUGEGG, true);   // a new egg
+			Assert.Equal(StatusInital.LOWEST_VALUE, Game.Save.mStatusPow);
+			Assert.Equal(180, Game.Save.mLife);
+			Global.Instance.ChangeMonster(MonsterId.ID.ZERO, false);   // released: the rest stays
+			Assert.Equal(180, Game.Save.mLife);
+			Assert.True(Global.Instance.GetMonsterParam().IsEgg());
+		}
+	}
+
+	[Fact]
+	public void CatchingUpLeavesAMinuteOfLife()
+	{
+		using (Game game = new Game()) {
+			Game.Breed(MonsterId.ID.BUG);
+			Game.Save.mLife = 100;
+			Game.Save.mResumeTime -= 1000;
+			game.Host.LoadScene("Breeding");
+			game.Run("wait 0.1");
+			Assert.Equal(60, Game.Save.mLife);
+			Assert.Equal(MonsterId.ID.BUG, Game.Save.GetMonsterId());
+		}
+	}
 }
