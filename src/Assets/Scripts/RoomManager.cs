@@ -19,7 +19,6 @@ public class RoomManager : MonoBehaviour
     private DecorationId.ID mDecorationId;
     private float mReleaseTime;
     private float mEnemyLeaveTime;
-    private float mGoodsTime;
 
     void Awake()
     {
@@ -27,7 +26,6 @@ public class RoomManager : MonoBehaviour
         mDecorationId = DecorationId.ID.ZERO;
         mReleaseTime = 0.0f;
         mEnemyLeaveTime = 0.0f;
-        mGoodsTime = 0.0f;
     }
 
     public void ChangeMonster(MonsterId.ID id)
@@ -102,10 +100,6 @@ public class RoomManager : MonoBehaviour
                 ChangeEnemy(MonsterId.ID.ZERO, 1);
             }
         }
-        if (mGoodsTime > 0.0f)
-        {
-            mGoodsTime -= deltaTime;
-        }
 
         // 砂時計の間は時間が止まる
         if (!hourglassFlg)
@@ -119,7 +113,7 @@ public class RoomManager : MonoBehaviour
 
     public void UpdateRoomBySec(bool hourglassFlg)
     {
-        MONSTER.SetDontMoveFlg(hourglassFlg || mGoodsTime > 0.0f);
+        MONSTER.SetDontMoveFlg(hourglassFlg || IsGoodsMoving());
     }
 
     // 何もしていないか
@@ -130,7 +124,7 @@ public class RoomManager : MonoBehaviour
         {
             return false;
         }
-        return MONSTER.IsFree() && (ignoreGoods || mGoodsTime <= 0.0f);
+        return MONSTER.IsFree() && (ignoreGoods || !IsGoodsMoving());
     }
 
     // タップされた反応
@@ -164,26 +158,21 @@ public class RoomManager : MonoBehaviour
             return false;
         }
         Goods.TYPE type = Goods.TYPE.ZERO;
-        float time = 0.0f;
         switch (id)
         {
             case StatusId.ID.HP:
             case StatusId.ID.POWER:
                 type = Goods.TYPE.DUMBBELL;
-                time = 1.0f;
                 break;
             case StatusId.ID.INTELLIGENCE:
                 type = Goods.TYPE.PENCIL;
-                time = 2.0f;
                 break;
             case StatusId.ID.VITALITY:
             case StatusId.ID.SPEED:
                 type = Goods.TYPE.BALL;
-                time = 2.4f;
                 break;
             case StatusId.ID.MENTAL:
                 type = Goods.TYPE.BOOK;
-                time = 2.5f;
                 break;
         }
         if (type == Goods.TYPE.ZERO)
@@ -191,7 +180,6 @@ public class RoomManager : MonoBehaviour
             return false;
         }
         GOODS.StartAction(type, MONSTER.transform.localPosition.x, MONSTER.IsLeft());
-        mGoodsTime = time;
         MONSTER.SetDontMoveFlg(true);
         Global.Instance.GetSaveData().CountUpAmPmActionNum();
         return true;
@@ -240,6 +228,13 @@ public class RoomManager : MonoBehaviour
     public bool IsExistShit()
     {
         return SHIT.IsExist();
+    }
+
+    // グッズは動いている間だけ表示されている
+    private bool IsGoodsMoving()
+    {
+        return GOODS.GOODS_DUMBBELL.gameObject.activeSelf || GOODS.GOODS_PENCIL.gameObject.activeSelf
+            || GOODS.GOODS_BALL.gameObject.activeSelf || GOODS.GOODS_BOOK.gameObject.activeSelf;
     }
 
     private void SetPositionX(Monster monster, float x)
