@@ -99,11 +99,13 @@ public class Host
 	public string Show()
 	{
 		StringBuilder sb = new StringBuilder();
-		foreach (GameObject obj in PlayerLoop.Objects()) {
+		List<GameObject> objects = PlayerLoop.Objects();
+		Dictionary<string, int> nameCounts = objects.GroupBy(o => o.name).ToDictionary(g => g.Key, g => g.Count());
+		foreach (GameObject obj in objects) {
 			if (!obj.activeInHierarchy) {
 				continue;
 			}
-			string name = PathOf(obj);
+			string name = PathOf(obj, nameCounts);
 			foreach (Component component in ComponentsOf(obj)) {
 				if (component is Text && ((Text)component).text.Length == 0 && obj.name == "Text") {
 					continue;
@@ -242,10 +244,10 @@ public class Host
 	}
 
 	// the object's name, after its parent's where the name is not the only one
-	private static string PathOf(GameObject obj)
+	private static string PathOf(GameObject obj, Dictionary<string, int> nameCounts)
 	{
 		Transform parent = obj.transform.parent;
-		bool alone = PlayerLoop.Objects().Count(o => o.name == obj.name) == 1;
+		bool alone = nameCounts[obj.name] == 1;
 		return (parent != null && (!alone || obj.name == "Text")) ? parent.gameObject.name + "/" + obj.name : obj.name;
 	}
 
