@@ -16,6 +16,7 @@ public class Host
 	public const int FRAME_RATE = 30;
 
 	private readonly TextWriter mOut;
+	private bool mPaused;
 
 	public string Scene { get; private set; }
 
@@ -27,20 +28,16 @@ public class Host
 	public void LoadScene(string name)
 	{
 		SceneManager.requestedScene = null;
-		if (name != "Title" && !Scenes.BUILDERS.ContainsKey(name)) {
-			mOut.WriteLine("no such scene: " + name + " (scenes: Title, " + string.Join(", ", Scenes.BUILDERS.Keys) + ")");
+		if (!Scenes.BUILDERS.ContainsKey(name)) {
+			mOut.WriteLine("no such scene: " + name + " (scenes: " + string.Join(", ", Scenes.BUILDERS.Keys) + ")");
 			return;
 		}
 		PlayerLoop.ClearScene();
 		Scene = name;
-		if (name == "Title") {
-			mOut.WriteLine("scene: Title (the title screen holds no code here: type `scene NAME` to go on)");
-			return;
-		}
 		PlayerLoop.BeginLoad();
 		Scenes.BUILDERS[name]();
 		PlayerLoop.EndLoad();
-		mOut.WriteLine("scene: " + name);
+		mOut.WriteLine("scene: " + name + (name == "Title" ? " (the title screen's own code is not here: type `scene NAME` to go on)" : string.Empty));
 	}
 
 	public void Wait(float seconds)
@@ -70,10 +67,12 @@ public class Host
 				Frame();
 				break;
 			case "pause":
+				mPaused = true;
 				PlayerLoop.ApplicationPause(true);
 				mOut.WriteLine("paused (saved)");
 				break;
 			case "resume":
+				mPaused = false;
 				PlayerLoop.ApplicationPause(false);
 				mOut.WriteLine("resumed");
 				break;
@@ -141,7 +140,8 @@ public class Host
 
 	private void Frame()
 	{
-		if (Scene == "Title") {
+		// a paused app runs no frames
+		if (mPaused) {
 			return;
 		}
 		PlayerLoop.RunFrame(1f / FRAME_RATE);

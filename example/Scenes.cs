@@ -12,6 +12,7 @@ public static class Scenes
 		{ "Breeding", BuildBreeding },
 		{ "Battle", BuildBattle },
 		{ "ColorEdit", BuildColorEdit },
+		{ "Title", BuildTitle },
 	};
 
 	private const int HELP_PAGE_NUM = 4;
@@ -300,6 +301,13 @@ public static class Scenes
 		manager.BTN_TEXT = Btn("BTN_TEXT", canvas);
 		manager.COLOR_PICKER = Add<uCPf.ColorPicker>("COLOR_PICKER", canvas);
 		manager.IMAGE_CURTAIN = Img("IMAGE_CURTAIN", canvas);
+	}
+
+	// ---------------------------------------------------------------- Title
+	// the title screen's own code is not here: a plain SceneManagerBase, which saves when the app pauses
+	private static void BuildTitle()
+	{
+		Add<SceneManagerBase>("SCENE_MANAGER");
 	}
 
 	// ---------------------------------------------------------------- 部品

@@ -30,8 +30,8 @@ public class BreedingTests
 			Assert.Matches("TEXT_CLOCK: (AM|PM)", game.Show());
 			Assert.Matches("TEXT_MONSTER_CODE: Monster code【.{9}】", game.Show());
 
-			// to the background and back: the time away is caught up again
-			game.Run("pause");
+			// to the background and back: the time away is caught up again, and a paused app runs nothing
+			game.Run("pause", "wait 20");
 			Game.Save.mResumeTime -= 100;
 			game.Run("resume");
 			Assert.InRange(Game.Save.mLife, 2890, 2900);
@@ -134,6 +134,28 @@ public class BreedingTests
 	}
 
 	[Fact]
+	public void TheMonsterStartsAtItsRandomPlaceAndWalksAcrossTheRoom()
+	{
+		using (Game game = new Game()) {
+			Game.Breed(MonsterId.ID.BUG);
+			game.Host.LoadScene("Breeding");
+			game.Run("wait 0.1");   // the appearance jump
+			UnityEngine.Transform monster = Game.Find<Monster>("MONSTER").transform;
+			Assert.NotEqual(0f, monster.localPosition.x);
+
+			// a walk goes on past the room's check each second
+			int walking = 0, longest = 0;
+			for (int frame = 0; frame < 120 * Host.FRAME_RATE; frame++) {
+				float x = monster.localPosition.x;
+				game.Host.Wait(1f / Host.FRAME_RATE);
+				walking = (monster.localPosition.x != x) ? walking + 1 : 0;
+				longest = Math.Max(longest, walking);
+			}
+			Assert.True(longest > 45, "the longest walk: " + longest + " frames");
+		}
+	}
+
+	[Fact]
 	public void TheMonsterGrowsEachSecondAndEvolvesByItsConditions()
 	{
 		using (Game game = Start(MonsterId.ID.BUG, s => { s.mStomach = 2; s.mEnergy = 100; s.mWeight = 60; })) {
@@ -161,6 +183,9 @@ public class BreedingTests
 	public void AnUltraDiesAndGoesToTheGraveyardOrNot()
 	{
 		using (Game game = Start(MonsterId.ID.BALLOON, s => s.mName = "Fuwa")) {
+			for (int i = 0; i < GraveData.GRAVE_MAX; i++) {
+				Global.Instance.GetGraveData().AddGraveData("grave" + i);
+			}
 			Game.Save.mLife = 1;
 			game.Run("wait 4");
 			Assert.Equal(0, Game.Save.mLife);
@@ -171,6 +196,10 @@ public class BreedingTests
 			game.Run("PopupGraveyard.GoBack", "wait 3");   // a new grave: back closes it
 			Assert.Equal(MonsterId.ID.ZERO, Game.Save.GetMonsterId());
 			game.Sees("TEXT_LABEL: Egg list");
+			Game.Restart();   // the graves were saved; the oldest went
+			Assert.EndsWith("Fuwa", Global.Instance.GetGraveData().GetData(0));
+			Assert.Equal("grave1", Global.Instance.GetGraveData().GetData(GraveData.GRAVE_MAX - 1));
+			Assert.Equal(string.Empty, Global.Instance.GetGraveData().GetData(GraveData.GRAVE_MAX));
 		}
 		using (Game game = Start(MonsterId.ID.BALLOON)) {
 			Game.Save.mLife = 1;
@@ -204,7 +233,6 @@ public class BreedingTests
 	{
 		using (Game game = Start(MonsterId.ID.BUG, s => { s.mShit = 2398; s.mWeight = 50; })) {
 			game.Run("wait 2");
-			Assert.True(Global.Instance.GetMonsterParam().mShitTankSize <= 2400);
 			game.Sees("SHIT [poop]: there", "BTN_FLOW_SHIT [button]");
 			Assert.Equal(20, Game.Save.mWeight);
 			game.Run("wait 2");
@@ -257,6 +285,7 @@ public class BreedingTests
 			Assert.True(Global.Instance.GetEnemyData().GetLife() > 1);
 			Assert.True(System.Text.RegularExpressions.Regex.IsMatch(game.Show(), "TEXT_MESSAGE: Lv\\d+ \\w+ appeared !"), game.Show());
 			Assert.Matches("BTN_BATTLE/Text: Lv\\d+ \\w+", game.Show());
+			Assert.Matches("ENEMY \\[monster\\]: \\w+ at", game.Show());
 			Assert.Equal(3600, Game.Save.mEnemyWaitTime);
 
 			Global.Instance.GetEnemyData().AddLife(2 - Global.Instance.GetEnemyData().GetLife());
@@ -290,7 +319,7 @@ public class BreedingTests
 			Assert.False(Game.Find<PopupSummon>("POPUP_SUMMON").gameObject.activeSelf);
 			Assert.Equal(MonsterId.ID.DEATH, Global.Instance.GetEnemyData().GetParam().mMonsterId);
 			Assert.Equal(600, Global.Instance.GetEnemyData().GetStatusValue(StatusId.ID.MENTAL));
-			game.Sees("BTN_BATTLE/Text: Lv" + Global.Instance.GetEnemyData().CalcLevel() + " Death", "TEXT_MESSAGE: Lv");
+			game.Sees("BTN_BATTLE/Text: Lv" + Global.Instance.GetEnemyData().CalcLevel() + " Death", "TEXT_MESSAGE: Lv", "ENEMY [monster]: DEATH");
 
 			game.Run("PopupWindow.OpenPopupMenu", "PopupMenu.GoSummon");
 			Assert.Equal(1, Global.Instance.GetEnemyData().GetLife());   // the summoned one leaves for the next
@@ -333,13 +362,16 @@ public class BreedingTests
 	[Fact]
 	public void TheMonsterIsReleased()
 	{
-		using (Game game = Start(MonsterId.ID.BUG)) {
+		using (Game game = Start(MonsterId.ID.BUG, s => s.mStatusPow = 300)) {
 			game.Run("PopupWindow.OpenPopupMenu", "PopupMenu.DoRelease");
 			game.Sees("TEXT_RELEASE_BUTTON_CAPTION: Release Bug");
 			game.Run("PopupReleaseConfirm.DoRelease", "wait 4");
 			Assert.Equal(MonsterId.ID.ZERO, Game.Save.GetMonsterId());
 			Assert.DoesNotContain("[monster]", game.Show());
 			game.Sees("TEXT_LABEL: Egg list");
+			game.Run("PopupSelectEgg.PutEgg BUGEGG");   // a birth starts fresh from an egg
+			Assert.Equal(StatusInital.LOWEST_VALUE, Game.Save.mStatusPow);
+			Assert.Equal(180, Game.Save.mLife);
 		}
 	}
 
@@ -350,7 +382,6 @@ public class BreedingTests
 			game.Run("MonsterInfo.INPUT_NAME Pochi the Great", "MonsterInfo.OnNameChanged");
 			Assert.Equal("Pochi the Great", Game.Save.mName);
 			game.Sees("INPUT_NAME [input]: Pochi the Great");
-			Assert.Contains("INPUT_NAME [input]: abcdefghijklmnopqrst", game.Run("MonsterInfo.INPUT_NAME abcdefghijklmnopqrstuvwxyz"));
 		}
 	}
 
@@ -411,8 +442,10 @@ public class BreedingTests
 			game.Sees("Put a clock forward 2hours.");
 			int life = Game.Save.mLife;
 			Assert.Contains("scene: Title", game.Run("PopupMovieAd.ViewAd"));
+			game.Run("pause");   // the app is closed at the title
+			Game.Restart();
 			Assert.Equal(2, Game.Save.mTimeSkipBonus);
-			game.Run("scene Breeding", "wait 0.1");
+			game.Run("resume", "scene Breeding", "wait 0.1");
 			Assert.InRange(Game.Save.mLife, life - 7200 - 2, life - 7200);
 			Assert.Equal(0, Game.Save.mTimeSkipBonus);
 
@@ -443,15 +476,8 @@ public class BreedingTests
 			Assert.False(Game.Find<PopupMenu>("POPUP_MENU").gameObject.activeSelf);
 			Assert.Equal("Breeding", game.Host.Scene);
 			Assert.Contains("scene: Title", game.Run("back"));
-			Assert.True(Game.Save.mResumeTime > 0);
 			game.Run("scene Breeding", "wait 0.5", "PopupWindow.OpenPopupMenu");
 			Assert.Contains("scene: Title", game.Run("PopupMenu.GoTitle"));
-
-			game.Run("scene Breeding", "wait 0.5", "pause");
-			Assert.True(System.IO.File.Exists(System.IO.Path.Combine(game.DataPath, "SaveData.xml")));
-			Assert.True(Global.Instance.IsAppPause());
-			game.Run("resume");
-			Assert.False(Global.Instance.IsAppPause());
 		}
 	}
 

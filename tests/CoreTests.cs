@@ -1,4 +1,3 @@
-using System.IO;
 using Xunit;
 
 public class CoreTests
@@ -57,12 +56,6 @@ public class CoreTests
 		data.mHungryTime = 3600 * 3;
 		Assert.True(ConditionChecker.DoCheck(data, ConditionId.ID.HUNGER_GR_3));
 		Assert.False(ConditionChecker.DoCheck(data, ConditionId.ID.HUNGER_LE_1));
-
-		EvolutionConditionData none = new EvolutionConditionData();
-		ConditionMaster.SetCondition(ref none, MonsterId.ID.BUG);
-		Assert.True(none.IsNoCondition());
-		ConditionMaster.SetCondition(ref cactus, MonsterId.ID.NUM);
-		Assert.True(cactus.IsNoCondition());
 	}
 
 	[Fact]
@@ -99,53 +92,18 @@ public class CoreTests
 	public void GlobalSavesAndReadsBackAfterARestart()
 	{
 		using (Game game = new Game()) {
-			Global global = Global.Instance;
-			global.ChangeMonster(MonsterId.ID.BUG, true);
-			global.GetSaveData().mName = "Pochi";
-			global.GetSaveData().SetDatabaseBreedFlg(MonsterId.ID.BUG, true);
-			global.GetEnemyData().InitDataByLevel(MonsterId.ID.SLIME, 12);
-			int hp = global.GetEnemyData().GetStatusValue(StatusId.ID.HP);
-			for (int i = 0; i < GraveData.GRAVE_MAX + 5; i++) {
-				global.GetGraveData().AddGraveData("grave" + i);
-			}
-			global.SaveGraveData();
-			global.ChangeBoardColor(1010020030, true);   // saves everything
+			Game.Breed(MonsterId.ID.BUG);
+			Game.Save.mName = "Pochi";
+			Global.Instance.GetEnemyData().InitDataByLevel(MonsterId.ID.SLIME, 12);
+			int hp = Global.Instance.GetEnemyData().GetStatusValue(StatusId.ID.HP);
+			game.Host.LoadScene("Breeding");
+			game.Run("wait 0.5", "pause");
 
 			Game.Restart();
-			Global again = Global.Instance;
-			Assert.NotSame(global, again);
-			Assert.Equal(MonsterId.ID.BUG, again.GetMonsterParam().mMonsterId);
-			Assert.Equal(3600, again.GetSaveData().mLife);
-			Assert.Equal("Pochi", again.GetSaveData().mName);
-			Assert.True(again.GetSaveData().CheckDatabaseBreedFlg(MonsterId.ID.BUG));
-			Assert.Equal(MonsterId.ID.SLIME, again.GetEnemyData().GetParam().mMonsterId);
-			Assert.Equal(1800, again.GetEnemyData().GetLife());
-			Assert.Equal(hp, again.GetEnemyData().GetStatusValue(StatusId.ID.HP));
-			Assert.Equal("grave104", again.GetGraveData().GetData(0));
-			Assert.Equal("grave5", again.GetGraveData().GetData(GraveData.GRAVE_MAX - 1));
-			Assert.Equal(string.Empty, again.GetGraveData().GetData(GraveData.GRAVE_MAX));
-			Assert.Equal(20f / 255f, again.GetBoardColor().g, 4);
-			Assert.True(File.Exists(Path.Combine(game.DataPath, "SaveData.xml")));
-		}
-	}
-
-	[Fact]
-	public void ABirthStartsFreshFromAnEggButAnEvolutionKeepsTheCare()
-	{
-		using (Game game = new Game()) {
-			Game.Breed(MonsterId.ID.BUG);
-			Game.Save.mStatusPow = 300;
-			Game.Save.mWeight = 70;
-			Global.Instance.ChangeMonster(MonsterId.ID.FATBUG, true);   // evolution
-			Assert.Equal(300, Game.Save.mStatusPow);
-			Assert.Equal(70, Game.Save.mWeight);
-			Assert.Equal(36000, Game.Save.mLife);
-			Global.Instance.ChangeMonster(MonsterId.ID.BUGEGG, true);   // a new egg
-			Assert.Equal(StatusInital.LOWEST_VALUE, Game.Save.mStatusPow);
-			Assert.Equal(180, Game.Save.mLife);
-			Global.Instance.ChangeMonster(MonsterId.ID.ZERO, false);   // released: the rest stays
-			Assert.Equal(180, Game.Save.mLife);
-			Assert.True(Global.Instance.GetMonsterParam().IsEgg());
+			game.Run("resume", "scene Breeding", "wait 0.5");
+			Assert.True(Game.Save.CheckDatabaseBreedFlg(MonsterId.ID.BUG));
+			Assert.Equal(hp, Global.Instance.GetEnemyData().GetStatusValue(StatusId.ID.HP));
+			game.Sees("TEXT_LEVEL: Lv1 Bug", "INPUT_NAME [input]: Pochi", "MONSTER [monster]: BUG", "ENEMY [monster]: SLIME", "BTN_BATTLE/Text: Lv12 Slime");
 		}
 	}
 

@@ -18,7 +18,7 @@ public class BattleLifeBar : MonoBehaviour {
 	private float	mDamagePrintTime;
 
 	public void InitLife(int life) {
-		mMaxLife			= (life > 0) ? life : 1;
+		mMaxLife			= life;
 		mCurrentLife		= life;
 		mBarRate			= 1.0f;
 		mDamagePrintTime	= 0.0f;
@@ -54,7 +54,7 @@ public class BattleLifeBar : MonoBehaviour {
 			mCurrentLife = 0;
 		}
 		TEXT_LIFE.text		= mCurrentLife + " / " + mMaxLife;
-		TEXT_DAMAGE.text	= (critical ? "Critical! " : string.Empty) + "-" + damage;
+		TEXT_DAMAGE.text	= "-" + damage;
 		TEXT_DAMAGE.gameObject.SetActive(true);
 		mDamagePrintTime	= DAMAGE_PRINT_TIME;
 	}

@@ -82,10 +82,24 @@ public class Monster : ObjBase
         return mLeftFlg;
     }
 
+    // 止まる時だけ歩くのをやめる
     public void SetDontMoveFlg(bool flg)
     {
+        if (flg && !mDontMoveFlg)
+        {
+            mTargetX = transform.localPosition.x;
+        }
         mDontMoveFlg = flg;
-        mTargetX = transform.localPosition.x;
+    }
+
+    // 置き直す（跳ねている途中でもその場所で跳ねる）
+    public void SetPositionX(float x)
+    {
+        Vector3 pos = transform.localPosition;
+        pos.x = x;
+        transform.localPosition = pos;
+        mBaseX = x;
+        mTargetX = x;
     }
 
     // 攻撃中や倒れた後でないか（跳ねている間は良し）
@@ -170,7 +184,7 @@ public class Monster : ObjBase
     private void DoMotion(STATE state, float motionTime, float distanceX, float distanceY, int count)
     {
         mState = state;
-        mMotionTime = (motionTime > 0.0f) ? motionTime : JUMP_TIME;
+        mMotionTime = motionTime;
         mStateTime = mMotionTime;
         mMotionDistanceX = distanceX;
         mMotionDistanceY = distanceY;

@@ -26,10 +26,6 @@ public class RandomManager
     // min以上max未満
     public int GetIntRand(int min, int max)
     {
-        if (max <= min)
-        {
-            return min;
-        }
         return mRandom.Next(min, max);
     }
 }

@@ -55,8 +55,8 @@ public class RoomManager : MonoBehaviour
     public void ChangeEnemy(MonsterId.ID id, int level)
     {
         mEnemyLeaveTime = 0.0f;
-        ENEMY.ChangeMonster(id, id != MonsterId.ID.ZERO);
         ENEMY.gameObject.SetActive(id != MonsterId.ID.ZERO);
+        ENEMY.ChangeMonster(id, id != MonsterId.ID.ZERO);
         BTN_BATTLE.gameObject.SetActive(id != MonsterId.ID.ZERO);
         if (id != MonsterId.ID.ZERO)
         {
@@ -76,9 +76,9 @@ public class RoomManager : MonoBehaviour
     public void SetRandomMonsterPosition()
     {
         float x = RandomManager.Instance.GetRand() * ROOM_AREA_X;
-        SetPositionX(MONSTER, -x);
+        MONSTER.SetPositionX(-x);
         MONSTER.ChangeLeftFlg(false, true, 0.0f);
-        SetPositionX(ENEMY, ROOM_AREA_X - x * 0.5f);
+        ENEMY.SetPositionX(ROOM_AREA_X - x * 0.5f);
         ENEMY.ChangeLeftFlg(true, true, 0.0f);
     }
 
@@ -235,12 +235,5 @@ public class RoomManager : MonoBehaviour
     {
         return GOODS.GOODS_DUMBBELL.gameObject.activeSelf || GOODS.GOODS_PENCIL.gameObject.activeSelf
             || GOODS.GOODS_BALL.gameObject.activeSelf || GOODS.GOODS_BOOK.gameObject.activeSelf;
-    }
-
-    private void SetPositionX(Monster monster, float x)
-    {
-        Vector3 pos = monster.transform.localPosition;
-        pos.x = x;
-        monster.transform.localPosition = pos;
     }
 }

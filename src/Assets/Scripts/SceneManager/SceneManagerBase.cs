@@ -82,11 +82,8 @@ public class SceneManagerBase : MonoBehaviour
     // カーテンを開ける（フェードアウト）
     protected void OpenCurtain()
     {
-        if (IMAGE_CURTAIN)
-        {
-            mCurtainTime = CURTAIN_TIME;
-            IMAGE_CURTAIN.gameObject.SetActive(true);
-        }
+        mCurtainTime = CURTAIN_TIME;
+        IMAGE_CURTAIN.gameObject.SetActive(true);
     }
 
     private void UpdateCurtain(float deltaTime)

@@ -96,7 +96,7 @@ public class Global
 	public void ChangeMonster(MonsterId.ID id, bool init)
 	{
 		MonsterParamMaster.SetParam(ref mMonsterParam, id);
-		if (init && (id == MonsterId.ID.ZERO || mMonsterParam.IsEgg()))
+		if (init && mMonsterParam.IsEgg())
 		{
 			mSaveData.InitMonsterData();
 		}
