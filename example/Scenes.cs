@@ -269,7 +269,7 @@ public static class Scenes
 		speedLabel.gameObject.name = "TEXT_SPEED_BUTTON_LABEL";
 
 		Button result = Btn("BTN_RESULT", canvas, false);
-		result.gameObject.AddComponent<RectTransform>().localPosition = new Vector3(0f, -200f, 0f);
+		result.transform.localPosition = new Vector3(0f, -200f, 0f);
 
 		BattleManager manager = Add<BattleManager>("BATTLE_MANAGER");
 		manager.MY_DIRECTION_LIGHT = Add<MyDirectionLight>("MY_DIRECTION_LIGHT");
@@ -353,9 +353,7 @@ public static class Scenes
 
 	private static Sprite Sprite(string name)
 	{
-		Sprite sprite = new Sprite();
-		sprite.name = name;
-		return sprite;
+		return Resources.Load(name) as Sprite;
 	}
 
 	private static GameObject Page(string name, Transform parent)

@@ -406,6 +406,9 @@ public class BreedingTests
 			Assert.True(bgm.isPlaying);
 			game.Run("PopupWindow.OpenPopupMenu", "PopupMenu.GoOption", "PopupOption.SwichFullScreen");
 			Assert.True(UnityEngine.Screen.fullScreen);
+			// a new AudioManager finds the AudioManager object already in the scene and plays on it
+			typeof(AudioManager).GetField("mInstance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+			game.Run("PopupOption.DoClose");
 		}
 	}
 

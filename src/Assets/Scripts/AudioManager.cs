@@ -14,7 +14,8 @@ public class AudioManager
 
     public AudioManager()
     {
-        if (GameObject.Find("AudioManager") == null)
+        mAudioManager = GameObject.Find("AudioManager");
+        if (mAudioManager == null)
         {
             mAudioManager = new GameObject();
             mAudioManager.name = "AudioManager";

@@ -36,9 +36,9 @@ protected override void SubOpenPopup() {
     }
     
     public void ViewAd() {
-        Global.Instance.GetSaveData().mLastMovieAdTime = (int)TimeUtil.GetUnixTime(System.DateTime.Now);/*動画視聴終了時間保管*/
-        BREEDING_MANAGER.TimeWarp(mWarpTime);
         if (Advertisement.IsReady()) {
+            Global.Instance.GetSaveData().mLastMovieAdTime = (int)TimeUtil.GetUnixTime(System.DateTime.Now);/*動画視聴終了時間保管*/
+            BREEDING_MANAGER.TimeWarp(mWarpTime);
             Advertisement.Show();               
             
         }
