@@ -3,7 +3,7 @@ using System.Text;
 public class ConvertUtil
 {
     // 全角の英数字・記号を半角にする（魔物コードを読めるように）
-    public static string ConvHalf2Full(string str)
+    public static string ConvFull2Half(string str)
     {
         StringBuilder sb = new StringBuilder(str.Length);
         foreach (char c in str)

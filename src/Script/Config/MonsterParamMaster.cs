@@ -1,6 +1,6 @@
 public static class MonsterParamMaster
 {
-    public const int MAX_STATUS_VALUE = 450;
+    public const int MAX_GROW_RATIO = 450;
 
     private static readonly System.Collections.Generic.Dictionary<MonsterId.ID, MonsterParamData> PARAM_MAP =
         new System.Collections.Generic.Dictionary<MonsterId.ID, MonsterParamData>
@@ -36,7 +36,7 @@ public static class MonsterParamMaster
             { MonsterId.ID.SANDWORM, new MonsterParamData( GenerationId.ID.ULTRA, ElementalId.ID.EARTH, false, 115200, 23040, 80, 23040, 28800, 350, 350, 150, 300, 150, 200, AttackId.ID.BLOW, AttackId.ID.LEAF ) }, 
             { MonsterId.ID.FEATHERBUG, new MonsterParamData( GenerationId.ID.CHILD, ElementalId.ID.NORMAL, true, 28800, 14400, 10, 6776, 11520, 150, 150, 150, 100, 150, 250, AttackId.ID.BLOW, AttackId.ID.LEAF ) }, 
             { MonsterId.ID.MAYFLY, new MonsterParamData( GenerationId.ID.ADULT, ElementalId.ID.NORMAL, true, 64800, 16200, 20, 12960, 21600, 150, 200, 200, 150, 200, 350, AttackId.ID.BLOW, AttackId.ID.FLASH ) }, 
-            { MonsterId.ID.BEELZEBUB, new MonsterParamData( GenerationId.ID.ULTRA, ElementalId.ID.NORMAL, true, 32400, 16200, 30, 8100, 10800, 150, 250, 250, 150, 250, MAX_STATUS_VALUE, AttackId.ID.BLOW, AttackId.ID.DARKBALL ) }, 
+            { MonsterId.ID.BEELZEBUB, new MonsterParamData( GenerationId.ID.ULTRA, ElementalId.ID.NORMAL, true, 32400, 16200, 30, 8100, 10800, 150, 250, 250, 150, 250, MAX_GROW_RATIO, AttackId.ID.BLOW, AttackId.ID.DARKBALL ) }, 
             { MonsterId.ID.KILLERBEE, new MonsterParamData( GenerationId.ID.ADULT, ElementalId.ID.NORMAL, true, 72000, 18000, 25, 12000, 20571, 200, 250, 150, 150, 150, 300, AttackId.ID.BLOW, AttackId.ID.FLASH ) }, 
             { MonsterId.ID.WYBURN, new MonsterParamData( GenerationId.ID.ULTRA, ElementalId.ID.FIRE, true, 108000, 27000, 50, 21600, 30857, 250, 300, 250, 200, 150, 350, AttackId.ID.BLOW, AttackId.ID.FIRE ) }, 
             { MonsterId.ID.HERCULES, new MonsterParamData( GenerationId.ID.ADULT, ElementalId.ID.NORMAL, false, 93600, 20800, 30, 15600, 18720, 250, 200, 150, 200, 150, 250, AttackId.ID.BLOW, AttackId.ID.LEAF ) }, 
@@ -184,7 +184,7 @@ public static class MonsterParamMaster
             { MonsterId.ID.SKULLKNIGHT, new MonsterParamData( GenerationId.ID.ULTRA, ElementalId.ID.DARK, false, 129600, 32400, 40, 25920, 37028, 350, 300, 200, 150, 300, 200, AttackId.ID.SLASH, AttackId.ID.LEAF ) }, 
             { MonsterId.ID.NECROMANCER, new MonsterParamData( GenerationId.ID.ULTRA, ElementalId.ID.DARK, false, 108000, 30857, 35, 24000, 36000, 300, 250, 350, 150, 300, 150, AttackId.ID.BLOW, AttackId.ID.DARKBALL ) }, 
             { MonsterId.ID.ZOMBIE, new MonsterParamData( GenerationId.ID.ADULT, ElementalId.ID.DARK, false, 223200, 24800, 35, 44640, 22320, 350, 200, 100, 200, 250, 100, AttackId.ID.BLOW, AttackId.ID.LEAF ) }, 
-            { MonsterId.ID.MUMMY, new MonsterParamData( GenerationId.ID.ULTRA, ElementalId.ID.DARK, false, 216000, 33230, 35, 36000, 28800, MAX_STATUS_VALUE, 250, 150, 200, 300, 150, AttackId.ID.BLOW, AttackId.ID.LEAF ) },
+            { MonsterId.ID.MUMMY, new MonsterParamData( GenerationId.ID.ULTRA, ElementalId.ID.DARK, false, 216000, 33230, 35, 36000, 28800, MAX_GROW_RATIO, 250, 150, 200, 300, 150, AttackId.ID.BLOW, AttackId.ID.LEAF ) },
         };
 
     public static void SetParam( ref MonsterParamData dst, MonsterId.ID id )

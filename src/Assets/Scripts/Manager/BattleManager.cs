@@ -84,14 +84,14 @@ public class BattleManager : SceneManagerBase {
 		// モンスターデータ
 		{
 			MonsterId.ID id			= Global.Instance.GetMonsterParam().mMonsterId;
-			int aLv					= Global.Instance.GetSaveData().mLife;
+			int aLife				= Global.Instance.GetSaveData().mLife;
 			int aHp					= Global.Instance.GetSaveData().mStatusHp;
 			int aPow				= Global.Instance.GetSaveData().mStatusPow;
 			int aVit				= Global.Instance.GetSaveData().mStatusVit;
 			int aInt				= Global.Instance.GetSaveData().mStatusInt;
 			int aMen				= Global.Instance.GetSaveData().mStatusMen;
 			int aSpd				= Global.Instance.GetSaveData().mStatusSpd;
-			mMonsterData.InitDataByData(id, aLv, aHp, aPow, aVit, aInt, aMen, aSpd);
+			mMonsterData.InitDataByData(id, aLife, aHp, aPow, aVit, aInt, aMen, aSpd);
 		}
 		// バトルヘッダーステータス
 		BATTLE_HEADER.SetTargetStatusData(mMonsterData, Global.Instance.GetEnemyData());
@@ -422,7 +422,7 @@ public class BattleManager : SceneManagerBase {
 			// 弱点属性の計算
 			var elementalId				= AttackId.GetElementalId(this.mAttackCacheAttackId);
 			if (ElementalId.IsWeak(elementalId, m2Data.GetParam().mElementalId)) {
-				this.mAttackCacheDamage		= (int)(this.mAttackCacheDamage * ENTRY_TIME      + 0.5f);
+				this.mAttackCacheDamage		= (int)(this.mAttackCacheDamage * 1.5f            + 0.5f);
 			} else if (ElementalId.IsWeak(m2Data.GetParam().mElementalId, elementalId)) {
 				this.mAttackCacheDamage		= (int)(this.mAttackCacheDamage * 0.5f            + 0.5f);
 			}

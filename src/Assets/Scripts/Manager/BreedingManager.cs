@@ -342,7 +342,7 @@ public class BreedingManager : SceneManagerBase {
 	}
 
 	// --------------------------------------------------------------------
-	// 図鑑の新規博士取得情報ページを開く
+	// 図鑑の新規データ取得情報ページを開く
 	// --------------------------------------------------------------------
 	public void OpenNewDatabasePage() {
 		MonsterId.ID id = Global.Instance.GetShareData().mGetNewDatabase;
@@ -580,7 +580,7 @@ public class BreedingManager : SceneManagerBase {
 					}
 				}
 				Global.Instance.GetEnemyData().InitDataByLevel(appearId, lv);
-				// 置物「カドマイダーのドクロ」の効果で２回倒せる
+				// 置物「魔王像」の効果で２回倒せる
 				if(Global.Instance.GetSaveData().GetCurrentDecorationId() == DecorationId.ID.STATUE) {
 					Global.Instance.GetEnemyData().AddLife(Global.Instance.GetEnemyData().GetLife());
 				}
@@ -907,7 +907,7 @@ public class BreedingManager : SceneManagerBase {
 	}
 
 	// --------------------------------------------------------------------
-	// 新しい博士を図鑑に登録して、情報画面を出す
+	// 新しいデータを図鑑に登録して、情報画面を出す
 	// --------------------------------------------------------------------
 	private void GetNewDatabase(MonsterId.ID id)
 	{
@@ -920,7 +920,7 @@ public class BreedingManager : SceneManagerBase {
 			id == MonsterId.ID.DEVILEGG) {
 			return;
 		}
-		// 新規博士獲得時の特殊ボタンのセットと、メッセージ表示
+		// 新規データ獲得時の特殊ボタンのセットと、メッセージ表示
 		Global.Instance.GetShareData().mGetNewDatabase = id;
 		this.ENCOUNT_MENU.SetNewDatabaseButtonEnable(true);
 		this.MESSAGE_INFO.PrintGetNewDatabaseMessage(id, Global.Instance.GetSaveData().CheckDatabaseBreedFlg(id), true);

@@ -112,8 +112,8 @@ public class ColorEditManager : SceneManagerBase
     public void SetDefaultColor()
     {
         AudioManager.Instance.PlayOneShotSe(SoundId.ID.SE_BUTTON);
-        Global.Instance.ChangeBoardColor(1000128255, true);
-        Global.Instance.ChangeFontColor(1255255255, true);
+        Global.Instance.ChangeBoardColor(InitialValue.BOARD_COLOR, true);
+        Global.Instance.ChangeFontColor(InitialValue.BOARD_FONT_COLOR, true);
         bool before = mTextColorEditing;
         mTextColorEditing = true;
         ColorChange(Global.Instance.GetFontColor());

@@ -142,22 +142,22 @@ public class PopupDatabaseDetail : PopupBase
             ChangeObjScale(IMG_ST_BAR_MEN, 0.02f, 1.0f);
         }
 
-        MonsterId.ID to_monster_id = EvolutionMaster.GetEvolutionFrom(id);
-        BTN_FROM.ChangeMonsterId(to_monster_id);
+        MonsterId.ID from_monster_id = EvolutionMaster.GetEvolutionFrom(id);
+        BTN_FROM.ChangeMonsterId(from_monster_id);
 
-        MonsterId.ID[] from_monster_ids = new MonsterId.ID[5];
-        EvolutionMaster.GetEvolutionToList(ref from_monster_ids, id);
+        MonsterId.ID[] to_monster_ids = new MonsterId.ID[5];
+        EvolutionMaster.GetEvolutionToList(ref to_monster_ids, id);
 
-        BTN_TO_1.ChangeMonsterId(from_monster_ids[0]);
-        BTN_TO_2.ChangeMonsterId(from_monster_ids[1]);
-        BTN_TO_3.ChangeMonsterId(from_monster_ids[2]);
-        BTN_TO_4.ChangeMonsterId(from_monster_ids[3]);
+        BTN_TO_1.ChangeMonsterId(to_monster_ids[0]);
+        BTN_TO_2.ChangeMonsterId(to_monster_ids[1]);
+        BTN_TO_3.ChangeMonsterId(to_monster_ids[2]);
+        BTN_TO_4.ChangeMonsterId(to_monster_ids[3]);
 
-        //FROMに何か表示してあったら更新
+        //TOに何か表示してあったら更新
         int n = 0;
-        for (int i = 0; i < from_monster_ids.Length; ++i)
+        for (int i = 0; i < to_monster_ids.Length; ++i)
         {
-            if (from_monster_ids[i] != MonsterId.ID.ZERO) {
+            if (to_monster_ids[i] != MonsterId.ID.ZERO) {
                 n++;
             }
         }
@@ -266,7 +266,7 @@ public class PopupDatabaseDetail : PopupBase
             EvolutionConditionData condition = new EvolutionConditionData();
             ConditionMaster.SetCondition(ref condition, id);
             TEXT_CONDITION.text = "Evolution condition" + "\r\n" +
-            ((to_monster_id != MonsterId.ID.ZERO) ? CreateFromConditionStr(to_monster_id, bEng, page_state) + "\r\n" : string.Empty) +
+            ((from_monster_id != MonsterId.ID.ZERO) ? CreateFromConditionStr(from_monster_id, bEng, page_state) + "\r\n" : string.Empty) +
             CreateConditionStr(condition.mCondition1, bEng, page_state) + "\r\n" +
             CreateConditionStr(condition.mCondition2, bEng, page_state) + "\r\n" +
             CreateConditionStr(condition.mCondition3, bEng, page_state) + "\r\n";
@@ -317,7 +317,7 @@ public class PopupDatabaseDetail : PopupBase
             EvolutionConditionData condition = new EvolutionConditionData();
             ConditionMaster.SetCondition(ref condition, id);
             TEXT_CONDITION.text = "進化条件" + "\r\n" +
-            ((to_monster_id != MonsterId.ID.ZERO) ? CreateFromConditionStr(to_monster_id ,bEng, page_state) + "\r\n" : string.Empty) +
+            ((from_monster_id != MonsterId.ID.ZERO) ? CreateFromConditionStr(from_monster_id ,bEng, page_state) + "\r\n" : string.Empty) +
             CreateConditionStr(condition.mCondition1, bEng, page_state) + "\r\n" +
             CreateConditionStr(condition.mCondition2, bEng, page_state) + "\r\n"+
             CreateConditionStr(condition.mCondition3, bEng, page_state) + "\r\n";

@@ -39,7 +39,7 @@ public class TapController : MonoBehaviour {
         mFirstTapFlg = true;
         mCacheSkipLevel = 0;
 
-        mMaxValue = TEXT_EFFECT_DISTANCE;
+        mMaxValue = MIN_VALUE;
         mCurrentValue = 0f;
         mSkipLevel = 1;
         mTextEffectTime = 0;
@@ -103,7 +103,7 @@ public class TapController : MonoBehaviour {
     
     public void UpdateMaxValue() {
         mMaxValue = Global.Instance.GetSaveData().mWeight;
-        if (mMaxValue < TEXT_EFFECT_DISTANCE) mMaxValue = TEXT_EFFECT_DISTANCE;
+        if (mMaxValue < MIN_VALUE) mMaxValue = MIN_VALUE;
        
         //エクスカリバーならタップ時間が半分
         mExcaliburValue = Global.Instance.GetSaveData().GetCurrentDecorationId() == DecorationId.ID.EXCALIBUR ? 2 : 1;

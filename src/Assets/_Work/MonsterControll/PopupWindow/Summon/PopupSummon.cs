@@ -38,7 +38,7 @@ public class PopupSummon : PopupBase {
 	        Global.Instance.IsEnglish());
 
 		TEXT_PLACEHOLDER.text = (is_english ? "e.g. " : "例)") + mMyMonsterCode;
-        Debug.Log("beldelor code 【" + mMyMonsterCode);
+        Debug.Log("monster code 【" + mMyMonsterCode);
         INPUT_CODE.text = string.Empty;
 
 	}
@@ -57,7 +57,7 @@ public class PopupSummon : PopupBase {
             ClosePopupWindow();
         } else {
             //IpadやMacでは全角数字が入力されコードとして解釈できないことがあるので、半角に変換して再度入力できるようにする。
-            var half_code = ConvertUtil.ConvHalf2Full(INPUT_CODE.text);
+            var half_code = ConvertUtil.ConvFull2Half(INPUT_CODE.text);
             if (BREEDING_MANAGER.DoSummonEnemy(half_code)) {
                 ClosePopupWindow();
             } else {
