@@ -143,8 +143,8 @@ public class MessageInfo : MonoBehaviour {
 			target.PrintMessage (string.Format(format, value));
 			break;
 		case MessageId.ID.FOOD_INFO: {
-				var foodId =  (FoodId.ID)(((int)value / 100) % 100);
-				var elementalId = (ElementalId.ID)((int)value % 100);
+				var foodId =  (FoodId.ID)((value / 100) % 100);
+				var elementalId = (ElementalId.ID)(value % 100);
 				var weight = FoodId.GetWeightValue (foodId);
 				var energyRatio = FoodId.GetEnergyValueRatio (foodId, elementalId);
 				int energyPerc = (int)((energyRatio * 100) + 0.5f);

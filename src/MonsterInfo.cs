@@ -76,7 +76,7 @@ public class MonsterInfo : MonoBehaviour {
 			TEXT_LIFE.text = "-";
 		} else {
 			int nLife = Global.Instance.GetSaveData().mLife;
-			IMAGE_LIFE_RING.fillAmount = (float)nLife / (float)Global.Instance.GetMonsterParam().mMaxLife;
+			IMAGE_LIFE_RING.fillAmount = (float)nLife / Global.Instance.GetMonsterParam().mMaxLife;
 			UpdateLifeRingSec(nLife);
 
 			// 残り寿命は日数・時間を合わせて3文字以内で表現する
@@ -112,14 +112,14 @@ public class MonsterInfo : MonoBehaviour {
 		if (Global.Instance.GetMonsterParam().mStomachSize <= 0) {
 			TEXT_STOMACH.text = "0%";
 		} else {
-			float fStomach = (float)Global.Instance.GetSaveData().mStomach / (float)Global.Instance.GetMonsterParam().mStomachSize;
+			float fStomach = (float)Global.Instance.GetSaveData().mStomach / Global.Instance.GetMonsterParam().mStomachSize;
 			TEXT_STOMACH.text = (int)(100f * fStomach + 0.5f) + "%";
 		}
 		
 		/* 元気度 */
 		float fEnergy = 0.0f;
 		if (Global.Instance.GetMonsterParam().mEnergyTankSize > 0) {
-			fEnergy = (float)Global.Instance.GetSaveData().mEnergy / (float)Global.Instance.GetMonsterParam().mEnergyTankSize;
+			fEnergy = (float)Global.Instance.GetSaveData().mEnergy / Global.Instance.GetMonsterParam().mEnergyTankSize;
 		}
 		TEXT_ENERGY.text = (int)(100f * fEnergy + 0.5f) + "%";
 	}

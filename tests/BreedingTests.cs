@@ -1,7 +1,7 @@
 using System;
 using Xunit;
 
-// The breeding jobs, played through the host as a person would.
+// The Breeding scene, played through the host as a person would.
 public class BreedingTests
 {
 	private static Game Start(MonsterId.ID id, Action<SaveData> setup = null)

@@ -28,7 +28,7 @@ public class BattleLifeBar : MonoBehaviour {
 	}
 
 	public void UpdateLifeBar(float deltaTime) {
-		float target = (float)mCurrentLife / (float)mMaxLife;
+		float target = (float)mCurrentLife / mMaxLife;
 		if (mBarRate > target) {
 			mBarRate -= BAR_SPEED * deltaTime;
 			if (mBarRate < target) {

@@ -34,7 +34,7 @@ public class MainCamera : MonoBehaviour
     // 目標アスペクト比
     float targetAspect = width / height;
     // 画面アスペクト比
-    float windowAspect = (float)Screen.width / (float)Screen.height;
+    float windowAspect = (float)Screen.width / Screen.height;
     // 目標アスペクト比と画面アスペクト比の比率
     float scaleHeight = windowAspect / targetAspect;
     // 上下左右の黒枠の領域

@@ -37,7 +37,7 @@ public class MonsterCodeConverter
     int cn1 = idCheck1 * 10 + num1;
     int cn2 = idCheck2 * 10 + idCheck3;
 
-    string retStr =
+    return
       Int2Str(cn1, 0, eng)
         + Int2Str(num2, 0, eng)
           + Int2Str(hp, OFFSET_HP + idVal, eng)
@@ -47,8 +47,6 @@ public class MonsterCodeConverter
                   + Int2Str(intelligence, OFFSET_INT + idVal, eng)
                     + Int2Str(men, OFFSET_MEN + idVal, eng)
                       + Int2Str(cn2, 0, eng);
-
-    return retStr;
   }
 
   // コードからデータに変えていく

@@ -561,7 +561,7 @@ public class MonsterId
 
     /// <summary> 指定したIDは有効かどうか </summary>
     static public bool IsEnableId(ID id) {
-        return ((int)ID.GRAVE < (int)id) && ((int)id < (int)ID.NUM);
+        return (ID.GRAVE < id) && (id < ID.NUM);
     }
 
     /// <summary> 指定したIDの名称を返す </summary>

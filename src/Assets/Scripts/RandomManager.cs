@@ -20,7 +20,7 @@ public class RandomManager
     // 0以上1以下
     public float GetRand()
     {
-        return (float)mRandom.Next(0, 10001) / 10000.0f;
+        return mRandom.Next(0, 10001) / 10000.0f;
     }
 
     // min以上max未満

@@ -22,7 +22,7 @@ public class DatabaseMaster {
 			}
 		}
 		if(mMaxFlg > 0) {
-			return (float)mFlg / (float)mMaxFlg;
+			return (float)mFlg / mMaxFlg;
 		}
 		return 0.0f;
 	}
@@ -91,8 +91,8 @@ public class DatabaseMaster {
 					break;
 			}
 		}
-		childRatio = mMaxFlg01 > 0 ? (float)mFlg01/(float)mMaxFlg01 : 0.0f;
-		adultRatio = mMaxFlg02 > 0 ? (float)mFlg02/(float)mMaxFlg02 : 0.0f;
-		ultraRatio = mMaxFlg03 > 0 ? (float)mFlg03/(float)mMaxFlg03 : 0.0f;
+		childRatio = mMaxFlg01 > 0 ? (float)mFlg01/mMaxFlg01 : 0.0f;
+		adultRatio = mMaxFlg02 > 0 ? (float)mFlg02/mMaxFlg02 : 0.0f;
+		ultraRatio = mMaxFlg03 > 0 ? (float)mFlg03/mMaxFlg03 : 0.0f;
 	}
 }

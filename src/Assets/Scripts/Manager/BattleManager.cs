@@ -452,9 +452,8 @@ public class BattleManager : SceneManagerBase {
 	}
 	// ダメージ計算
 	private int CalcDamage(int attackerValue, int damagerValue) {
-		float damageRatio	= (float)attackerValue / (float)(attackerValue + damagerValue);
-		int result			= (int)(attackerValue * damageRatio + 0.5f);
-		return result;
+		float damageRatio	= (float)attackerValue / (attackerValue + damagerValue);
+		return (int)(attackerValue * damageRatio + 0.5f);
 	}
 	// 攻撃間隔計算
 	private float CalcAttackInterval() {

@@ -246,12 +246,12 @@ public class BreedingManager : SceneManagerBase {
 		// 反応チェック
 		if(effect == false || this.ROOM_MANAGER.GiveFood(id) == true) {
 			// お腹に餌の分をプラス
-			int plusValue = (int)((float)stomachsize * 0.25f);
+			int plusValue = (int)(stomachsize * 0.25f);
 			Global.Instance.GetSaveData().mStomach += plusValue;
 			// 体重にプラス
 			this.AddWeight(FoodId.GetWeightValue(id));
 			// エネルギータンクにプラス
-			this.AddEnergy((int)((float)Global.Instance.GetMonsterParam().mEnergyTankSize * FoodId.GetEnergyValueRatio(id, Global.Instance.GetMonsterParam().mElementalId))); 
+			this.AddEnergy((int)(Global.Instance.GetMonsterParam().mEnergyTankSize * FoodId.GetEnergyValueRatio(id, Global.Instance.GetMonsterParam().mElementalId))); 
 			// 属性カウント
 			switch(id) {
 				case FoodId.ID.REDPEPPER:
@@ -286,7 +286,7 @@ public class BreedingManager : SceneManagerBase {
 		}
 
 		// エネルギーが20％以上でないと特訓できない
-		float ratio		= (float)Global.Instance.GetSaveData().mEnergy / (float)Global.Instance.GetMonsterParam().mEnergyTankSize;
+		float ratio		= (float)Global.Instance.GetSaveData().mEnergy / Global.Instance.GetMonsterParam().mEnergyTankSize;
 		int ratioPer	= (int)((ratio * 100.0f) + 0.5f);
 		if(ratioPer < 20) {
 			AudioManager.Instance.PlayOneShotSe(SoundId.ID.SE_NG);

@@ -23,8 +23,7 @@ public class MonsterSimpleData
 
 	public void InitData()
 	{
-		MonsterId.ID id = MonsterId.ID.ZERO;
-		MonsterParamMaster.SetParam(ref mParam, id);
+		MonsterParamMaster.SetParam(ref mParam, MonsterId.ID.ZERO);
 		
 		mLife     = 0;
 		mStatusHp  = StatusInital.LOWEST_VALUE;
@@ -201,19 +200,16 @@ public class MonsterSimpleData
 
 	public int CalcDataValue1()
 	{
-		int val = MonsterDefine.HEADER + ((int)mParam.mMonsterId * 1000000) + mLife;
-		return val;
+		return MonsterDefine.HEADER + ((int)mParam.mMonsterId * 1000000) + mLife;
 	}
 
 	public int CalcDataValue2()
 	{
-		int val = MonsterDefine.HEADER + (mStatusHp * 1000000) + (mStatusPow * 1000) + (mStatusInt);
-		return val;
+		return MonsterDefine.HEADER + (mStatusHp * 1000000) + (mStatusPow * 1000) + (mStatusInt);
 	}
 
 	public int CalcDataValue3()
 	{
-		int val = MonsterDefine.HEADER + (mStatusVit * 1000000) + (mStatusMen * 1000) + (mStatusSpd);
-		return val;
+		return MonsterDefine.HEADER + (mStatusVit * 1000000) + (mStatusMen * 1000) + (mStatusSpd);
 	}
 }

@@ -125,12 +125,12 @@ public class PopupDatabaseDetail : PopupBase
         //成長率ゲージ
         if (page_state == DB_STATE.BREED)
         {
-            ChangeObjScale(IMG_ST_BAR_HP, ((float)monster.mGrowRatioHp - 50.0f) / 400.0f, 1.0f);
-            ChangeObjScale(IMG_ST_BAR_POW, ((float)monster.mGrowRatioPow - 50.0f) / 400.0f, 1.0f);
-            ChangeObjScale(IMG_ST_BAR_VIT, ((float)monster.mGrowRatioVit - 50.0f) / 400.0f, 1.0f);
-            ChangeObjScale(IMG_ST_BAR_SPD, ((float)monster.mGrowRatioSpd - 50.0f) / 400.0f, 1.0f);
-            ChangeObjScale(IMG_ST_BAR_INT, ((float)monster.mGrowRatioInt - 50.0f) / 400.0f, 1.0f);
-            ChangeObjScale(IMG_ST_BAR_MEN, ((float)monster.mGrowRatioMen - 50.0f) / 400.0f, 1.0f);
+            ChangeObjScale(IMG_ST_BAR_HP, (monster.mGrowRatioHp - 50.0f) / 400.0f, 1.0f);
+            ChangeObjScale(IMG_ST_BAR_POW, (monster.mGrowRatioPow - 50.0f) / 400.0f, 1.0f);
+            ChangeObjScale(IMG_ST_BAR_VIT, (monster.mGrowRatioVit - 50.0f) / 400.0f, 1.0f);
+            ChangeObjScale(IMG_ST_BAR_SPD, (monster.mGrowRatioSpd - 50.0f) / 400.0f, 1.0f);
+            ChangeObjScale(IMG_ST_BAR_INT, (monster.mGrowRatioInt - 50.0f) / 400.0f, 1.0f);
+            ChangeObjScale(IMG_ST_BAR_MEN, (monster.mGrowRatioMen - 50.0f) / 400.0f, 1.0f);
         }
         else
         {
@@ -243,7 +243,6 @@ public class PopupDatabaseDetail : PopupBase
                 timeStr += diff_sec + "s";
             }
 
-            string info_memo = MonsterMemoMaster.GetJapaneseMemo(id);
             if (page_state == DB_STATE.UNKNOWN)
             {
                 TEXT_INFO.text = "\r\n" +

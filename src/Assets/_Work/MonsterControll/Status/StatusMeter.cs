@@ -20,7 +20,7 @@ public class StatusMeter : MonoBehaviour {
 
     public void ChangeValue(int value) {
         TEXT_VALUE.text = value .ToString();
-        float rate = (float)value /(float)MAX_VALUE;
+        float rate = (float)value / MAX_VALUE;
         Vector2 scl = IMAGE_METER.transform.localScale;
         scl.x = rate;
         IMAGE_METER.transform.localScale = scl;

@@ -40,7 +40,7 @@ public class TopMenu : MonoBehaviour {
 
     public  void ActivateMovieAdButton() {
 
-        float charge_level = (float) (Global.Instance.GetSaveData().mEnergy) / (float) (Global.Instance.GetMonsterParam().mEnergyTankSize);
+        float charge_level = (float)Global.Instance.GetSaveData().mEnergy / Global.Instance.GetMonsterParam().mEnergyTankSize;
         int percent = (int) (charge_level * 100.0f + 0.5f);
 
         if (percent>=20) return;   
